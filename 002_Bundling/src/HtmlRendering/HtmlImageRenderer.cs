@@ -1,0 +1,290 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using SautinSoft.PdfVision;
+using System.Drawing.Drawing2D;
+namespace HtmlRendering
+{
+	internal class HtmlImageRenderer
+	{
+		private WebBrowser browser;
+
+		public Image RenderedImage;
+
+		public bool IsRendered;
+
+		public bool AutoWidth;
+
+		private string sourceUrl;
+
+		private int pageHeight;
+
+		private int pageWidth;
+
+		private string sourceHtml;
+
+		internal CImageStyle imageStyle;
+
+		public HtmlImageRenderer(string html, string url, int width, int height, CImageStyle cIs)
+		{
+			pageHeight = height;
+			pageWidth = width;
+			sourceUrl = url;
+			sourceHtml = html;
+			browser = new WebBrowser();
+			imageStyle = cIs;
+			RenderedImage = null;
+			IsRendered = false;
+			AutoWidth = true;
+			browser.ScriptErrorsSuppressed = true;
+			browser.ScrollBarsEnabled = true;
+			browser.Size = new Size(pageWidth, pageHeight);
+		}
+
+		private void OnDocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+		{
+			int imageHeight = pageHeight;
+			int imageWidth = pageWidth;
+			WebBrowser webBrowser = (WebBrowser)sender;
+			if (webBrowser.ReadyState != WebBrowserReadyState.Complete)
+			{
+				return;
+			}
+			if (RenderedImage != null)
+			{
+				return;
+			}
+			pageHeight = webBrowser.Document.Body.ScrollRectangle.Height;
+			if (pageHeight == 0)
+			{
+				pageHeight = imageHeight;
+			}
+			else
+			{
+				imageHeight = pageHeight;
+			}
+			Rectangle scrollRectangle = webBrowser.Document.Body.ScrollRectangle;
+			if (scrollRectangle.Width == pageWidth)
+			{
+				AutoWidth = false;
+			}
+			pageWidth = imageWidth;
+			webBrowser.Size = new Size(pageWidth, pageHeight);
+			webBrowser.ScrollBarsEnabled = true;
+			imageHeight = webBrowser.Document.Body.ScrollRectangle.Height;
+			if (imageHeight > pageHeight)
+			{
+				pageHeight = imageHeight;
+				webBrowser.Size = new Size(pageWidth, pageHeight);
+			}
+			Bitmap bitmap = new Bitmap(pageWidth, pageHeight);
+			Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
+			webBrowser.DrawToBitmap(bitmap, rectangle);
+			Image image = bitmap;
+			RenderedImage = new Bitmap(imageWidth, imageHeight, image.PixelFormat);
+			Graphics graphics = Graphics.FromImage(RenderedImage);
+			graphics.CompositingQuality = CompositingQuality.HighSpeed;
+			graphics.SmoothingMode = SmoothingMode.HighSpeed;
+			graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
+			Rectangle targetRectangle = new Rectangle(0, 0, imageWidth, imageHeight);
+			graphics.DrawImage(image, targetRectangle);
+			image.Dispose();
+			image = null;
+			IsRendered = true;
+		}
+
+		private void CaptureDocument(ref WebBrowser webBrowser)
+		{
+			int imageHeight = pageHeight;
+			int imageWidth = pageWidth;
+			if (RenderedImage != null)
+			{
+				return;
+			}
+			pageHeight = webBrowser.Document.Body.ScrollRectangle.Height;
+			if (pageHeight == 0)
+			{
+				pageHeight = imageHeight;
+			}
+			else
+			{
+				imageHeight = pageHeight;
+			}
+			int scrollHeight = webBrowser.Document.Body.ScrollRectangle.Height;
+			if (webBrowser.Document.Body.ScrollRectangle.Width == pageWidth)
+			{
+				AutoWidth = false;
+			}
+			pageWidth = imageWidth;
+			webBrowser.Size = new Size(pageWidth, pageHeight);
+			webBrowser.ScrollBarsEnabled = true;
+			Bitmap bitmap = new Bitmap(pageWidth, pageHeight);
+			Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
+			webBrowser.DrawToBitmap(bitmap, rectangle);
+			Image image = bitmap;
+			RenderedImage = new Bitmap(imageWidth, scrollHeight, image.PixelFormat);
+			Graphics graphics = Graphics.FromImage(RenderedImage);
+			graphics.CompositingQuality = CompositingQuality.HighSpeed;
+			graphics.SmoothingMode = SmoothingMode.HighSpeed;
+			graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
+			Rectangle targetRectangle = new Rectangle(0, 0, imageWidth, scrollHeight);
+			graphics.DrawImage(image, targetRectangle);
+			image.Dispose();
+			image = null;
+			IsRendered = true;
+		}
+
+		public void Render()
+		{
+			bool documentWritten = false;
+			if (sourceUrl != "")
+			{
+				browser.Navigate(sourceUrl);
+			}
+			else
+			{
+				browser.DocumentText = "";
+				browser.Document.Write(sourceHtml);
+				documentWritten = true;
+			}
+			browser.DocumentCompleted += OnDocumentCompleted;
+			DateTime start = DateTime.Now;
+			while (browser.ReadyState != WebBrowserReadyState.Complete)
+			{
+				Application.DoEvents();
+				TimeSpan elapsed = DateTime.Now - start;
+				if (elapsed.Minutes * 60 + elapsed.Seconds >= imageStyle.HtmlTimeOut)
+				{
+					break;
+				}
+				if (documentWritten && (browser.ReadyState == WebBrowserReadyState.Interactive || browser.ReadyState == WebBrowserReadyState.Complete))
+				{
+					CaptureDocument(ref browser);
+				}
+				if (IsRendered)
+				{
+					break;
+				}
+			}
+			browser.Dispose();
+			browser = null;
+		}
+
+		public void RenderForScripts()
+		{
+			bool loaded = false;
+			float scriptTimeOut = imageStyle.HtmlTimeOutForScripts;
+			float scriptElapsed = 0f;
+			if (sourceUrl != "")
+			{
+				browser.Navigate(sourceUrl);
+				DateTime start = DateTime.Now;
+				DateTime loadedAt = DateTime.Now;
+				while (true)
+				{
+					Application.DoEvents();
+					TimeSpan elapsed = DateTime.Now - start;
+					TimeSpan sinceLoaded = DateTime.Now - loadedAt;
+					if (elapsed.Minutes * 60 + elapsed.Seconds >= imageStyle.HtmlTimeOut)
+					{
+						break;
+					}
+					if (browser.ReadyState == WebBrowserReadyState.Complete)
+					{
+						loadedAt = DateTime.Now;
+						loaded = true;
+					}
+					if (!loaded)
+					{
+						continue;
+					}
+					scriptElapsed = (float)((double)sinceLoaded.Minutes * 60.0 + (double)sinceLoaded.Seconds + (double)((float)sinceLoaded.Milliseconds / 1000f));
+					if (!((double)scriptElapsed > scriptTimeOut))
+					{
+						continue;
+					}
+					break;
+				}
+				return;
+			}
+			browser.DocumentText = "";
+			browser.Document.Write(sourceHtml);
+			DateTime writeStart = DateTime.Now;
+			DateTime writeLoadedAt = DateTime.Now;
+			while (true)
+			{
+				Application.DoEvents();
+				TimeSpan elapsed = DateTime.Now - writeStart;
+				TimeSpan sinceLoaded = DateTime.Now - writeLoadedAt;
+				if (elapsed.Minutes * 60 + elapsed.Seconds >= imageStyle.HtmlTimeOut)
+				{
+					break;
+				}
+				if (browser.ReadyState == WebBrowserReadyState.Complete)
+				{
+					writeLoadedAt = DateTime.Now;
+					loaded = true;
+				}
+				if (!loaded)
+				{
+					continue;
+				}
+				scriptElapsed = (float)((double)sinceLoaded.Minutes * 60.0 + (double)sinceLoaded.Seconds + (double)((float)sinceLoaded.Milliseconds / 1000f));
+				if (!((double)scriptElapsed > scriptTimeOut))
+				{
+					continue;
+				}
+				break;
+			}
+		}
+
+		public Bitmap RenderToBitmap(int fallbackHeight, int targetWidth)
+		{
+			try
+			{
+				pageHeight = browser.Document.Body.ScrollRectangle.Height;
+				if (pageHeight == 0)
+				{
+					pageHeight = fallbackHeight;
+				}
+				else
+				{
+					fallbackHeight = pageHeight;
+				}
+				fallbackHeight = browser.Document.Body.ScrollRectangle.Height;
+				pageWidth = targetWidth;
+				browser.Size = new Size(pageWidth, pageHeight);
+				browser.ScrollBarsEnabled = true;
+				Bitmap bitmap = new Bitmap(pageWidth, pageHeight);
+				Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
+				browser.DrawToBitmap(bitmap, rectangle);
+				Image image = bitmap;
+				Image scaledImage = new Bitmap(targetWidth, fallbackHeight, image.PixelFormat);
+				Graphics graphics = Graphics.FromImage(scaledImage);
+				graphics.CompositingQuality = CompositingQuality.HighSpeed;
+				graphics.SmoothingMode = SmoothingMode.HighSpeed;
+				graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
+				Rectangle targetRectangle = new Rectangle(0, 0, targetWidth, fallbackHeight);
+				graphics.DrawImage(image, targetRectangle);
+				try
+				{
+					return (Bitmap)scaledImage;
+				}
+				catch (Exception)
+				{
+				}
+				finally
+				{
+					image.Dispose();
+					image = null;
+					browser.Dispose();
+					browser = null;
+				}
+			}
+			catch
+			{
+			}
+			return null;
+		}
+	}
+}
