@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using Reporting;
 
 namespace PageNumbering
 {
@@ -25,7 +26,7 @@ namespace PageNumbering
             tds.pPUHiO7tk = _trace;
             fontm = new Nodes.ElementList(xref);
             gstatemgr = new ImageStyleSet();
-            resources = new DocumentWriter(xref);
+            resources = new DocumentWriter(xref, tds);
             int z =resources.m7lpkxdVv.Count;
             anl = new Export.TreeExporter(xref);
             ib.fc(TextDecoder.am(""));
@@ -302,11 +303,11 @@ namespace PageNumbering
             TextBuilder ret = new TextBuilder();
 
             ret.fc(TextDecoder.am("IABCAFQADQA="));
-            ret.fc(((float)(pn.FontColor.gm() / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.fc(((float)(pn.FontColor.Red / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.fc(TextDecoder.am("IAA="));
-            ret.fc(((float)(pn.FontColor.go() / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.fc(((float)(pn.FontColor.Green / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.fc(TextDecoder.am("IAA="));
-            ret.fc(((float)(pn.FontColor.MT2r01Kll() / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.fc(((float)(pn.FontColor.Blue / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.fc(TextDecoder.am("IAByAGcADQA="));
             ret.fc(TextDecoder.am("LwBGADAAIAA="));
             ret.fc(pn.FontSize.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
@@ -367,7 +368,7 @@ namespace PageNumbering
                 case '\r':
                 case '\n':
                 case '}':
-                case 0:
+                case (char)0:
                     return true;
                 default:
                     if (b >= '0' && b <= '9')

@@ -1,8 +1,11 @@
+using System.Collections;
 using System.Globalization;
 namespace Reporting
 {
 	internal class DocumentWriter : DocumentBase
 	{
+		public ArrayList m7lpkxdVv = new ArrayList();
+
 		public DocumentWriter(XrefTable xref, RenderContext tf) : base(xref)
 		{
 			WriteHeader();

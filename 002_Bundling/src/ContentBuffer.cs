@@ -1,0 +1,4 @@
+internal class ContentBuffer
+{
+	public TextBuilder SwojlMpPS = new TextBuilder();
+}

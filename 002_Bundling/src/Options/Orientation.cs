@@ -1,0 +1,22 @@
+namespace SautinSoft.PdfVision
+{
+	internal class Orientation
+	{
+		private int value;
+
+		public int ha()
+		{
+			return value;
+		}
+
+		public void SetPortrait()
+		{
+			value = 1;
+		}
+
+		public void SetLandscape()
+		{
+			value = -1;
+		}
+	}
+}

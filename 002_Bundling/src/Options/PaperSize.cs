@@ -1,0 +1,25 @@
+namespace SautinSoft.PdfVision
+{
+	internal class PaperSize
+	{
+		private float width = -1f;
+
+		private float height = -1f;
+
+		public float hc()
+		{
+			return width;
+		}
+
+		public float he()
+		{
+			return height;
+		}
+
+		public void Set(float width, float height)
+		{
+			this.width = width;
+			this.height = height;
+		}
+	}
+}

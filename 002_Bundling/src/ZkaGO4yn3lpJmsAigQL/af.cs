@@ -1,0 +1,7 @@
+namespace ZkaGO4yn3lpJmsAigQL
+{
+	internal class af
+	{
+		public int o9uJjwGHV;
+	}
+}

@@ -1,0 +1,44 @@
+namespace bkjEWsjvpBNMsYX7oe
+{
+	internal class a9g6pWAurTsiPIHAVh : DocumentBase
+	{
+		public int ce;
+
+		public int vGxhjreWo;
+
+		public int N9rE4obhZ;
+
+		public int MT2r01Kll;
+
+		public TextBuilder ROCpSlkq9;
+
+		public TextBuilder Qfd4FgIuq;
+
+		public a9g6pWAurTsiPIHAVh(XrefTable xref, int ce, TextBuilder name, int vGxhjreWo, int N9rE4obhZ)
+			: base(xref)
+		{
+			this.ce = ce;
+			this.vGxhjreWo = vGxhjreWo;
+			this.N9rE4obhZ = N9rE4obhZ;
+			ROCpSlkq9 = new TextBuilder();
+			ROCpSlkq9.MT2r01Kll(name);
+			Qfd4FgIuq = ROCpSlkq9;
+		}
+
+		public void ch(int number)
+		{
+			MT2r01Kll = number;
+		}
+
+		public void ci()
+		{
+			ib.fc("/Type /Font /Subtype /Type1 /BaseFont /");
+			ib.MT2r01Kll(Qfd4FgIuq);
+		}
+
+		public void l5gQgOStK()
+		{
+			ib.fc(" /Encoding /StandardEncoding");
+		}
+	}
+}
