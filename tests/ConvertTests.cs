@@ -98,5 +98,8 @@ public class ConvertTests
 		Assert.Equal(1, Program.Main(new string[] { output, image, Path.Combine(folder, "missing.png") }));
 		Assert.False(File.Exists(output));
 		Assert.Equal(2, Program.Main(new string[] { Path.Combine(folder, "no", "out.pdf"), image }));
+		Assert.Equal(1, Program.Main(new string[] { "-size", "300", output, image }));
+		Assert.Equal(1, Program.Main(new string[] { "-align", "middle", output, image }));
+		Assert.False(File.Exists(output));
 	}
 }

@@ -329,7 +329,6 @@ namespace PageNumbering
             res = res.Replace(TextDecoder.am("ewBOAFUATQBQAEEARwBFAFMAfQA="), pages.Count.ToString());
             res = res.Replace(TextDecoder.am("ewBuAHUAbQBwAGEAZwBlAHMAfQA="), pages.Count.ToString());
             res = res.Replace(TextDecoder.am("ewBQAEEARwBFAH0A"), (index + 1).ToString());
-            res = res.Replace(TextDecoder.am(""), (index + 1).ToString());
             return res;
         }
 
