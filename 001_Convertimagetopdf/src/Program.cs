@@ -2,7 +2,9 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using Colors;
+using HtmlRendering;
 using PageNumbering;
 using SautinSoft.PdfVision;
 
@@ -12,7 +14,8 @@ namespace Convertimagetopdf
 	{
 		private const string UsageText = "Usage: Convertimagetopdf [options] <output.pdf> <input>...\n"
 			+ "Options: -top TEXT, -bottom TEXT, -align left|center|right, -font NAME, -fontsize N, -color R,G,B,\n"
-			+ "  -numbersmargin N, -size W,H, -portrait, -landscape, -margins L,T,R,B, -trace FILE";
+			+ "  -numbersmargin N, -size W,H, -portrait, -landscape, -margins L,T,R,B, -trace FILE,\n"
+			+ "  -timeout S, -scripts S";
 
 		[STAThread]
 		public static int Main(string[] args)
@@ -90,6 +93,12 @@ namespace Convertimagetopdf
 						case "-trace":
 							trace = value;
 							break;
+						case "-timeout":
+							imageStyle.HtmlTimeOut = int.Parse(value, CultureInfo.InvariantCulture);
+							break;
+						case "-scripts":
+							imageStyle.HtmlTimeOutForScripts = Number(value);
+							break;
 						default:
 							throw new FormatException();
 					}
@@ -106,6 +115,18 @@ namespace Convertimagetopdf
 			ArrayList images = new ArrayList();
 			for (int i = first + 1; i < args.Length; i++)
 			{
+				bool address = args[i].StartsWith("http://") || args[i].StartsWith("https://");
+				if (address || args[i].EndsWith(".htm", StringComparison.OrdinalIgnoreCase) || args[i].EndsWith(".html", StringComparison.OrdinalIgnoreCase))
+				{
+					Image page = RenderHtml(args[i], address, imageStyle);
+					if (page == null)
+					{
+						Console.Error.WriteLine("Cannot render " + args[i]);
+						return 3;
+					}
+					images.Add(page);
+					continue;
+				}
 				try
 				{
 					images.Add(Image.FromFile(args[i]));
@@ -138,6 +159,25 @@ namespace Convertimagetopdf
 			Console.Error.WriteLine(UsageText);
 			Console.Error.WriteLine("Help: " + Properties.Settings.Default.HelpUrl);
 			return 1;
+		}
+
+		private static Image RenderHtml(string input, bool address, CImageStyle imageStyle)
+		{
+			try
+			{
+				HtmlImageRenderer renderer = new HtmlImageRenderer(address ? "" : File.ReadAllText(input), address ? input : "", 1024, 768, imageStyle);
+				if (imageStyle.HtmlTimeOutForScripts == 0f)
+				{
+					renderer.Render();
+					return renderer.RenderedImage;
+				}
+				renderer.RenderForScripts();
+				return renderer.RenderToBitmap(768, 1024);
+			}
+			catch (Exception)
+			{
+				return null;
+			}
 		}
 
 		private static string[] Parts(string value, int count)
