@@ -9,11 +9,11 @@ namespace Bundling
 			this.Name = name;
 		}
 
-		public int ComputeTotalSize()
+		public long ComputeTotalSize()
 		{
-			// The sum is unchecked int, so a total beyond int.MaxValue wraps negative. An empty
+			// The sum is a long, so a total beyond int.MaxValue stays right. An empty
 			// bundle gives 0.
-			int num = 0;
+			long num = 0;
 			global::System.Collections.IEnumerator enumerator = this.Entries.GetEnumerator();
 			try
 			{
@@ -22,7 +22,8 @@ namespace Bundling
 					// Every item in Entries must be an Entry, or the cast throws
 					// InvalidCastException.
 					global::Entry entry = (global::Entry)enumerator.Current;
-					bool flag = entry.GetData() == null;
+					byte[] data = entry.GetData();
+					bool flag = data == null;
 					if (flag)
 					{
 						num += entry.Size;
@@ -30,9 +31,8 @@ namespace Bundling
 					else
 					{
 						// Loaded data takes precedence over the recorded Size, so an entry holding
-						// 10 bytes with Size 4 adds 10. GetData is called twice, so it must return
-						// the same data both times.
-						num += entry.GetData().Length;
+						// 10 bytes with Size 4 adds 10. GetData is called once.
+						num += data.Length;
 					}
 				}
 			}
