@@ -77,6 +77,10 @@ namespace HtmlRendering
 				pageHeight = imageHeight;
 				webBrowser.Size = new Size(pageWidth, pageHeight);
 			}
+			else if (imageHeight == 0)
+			{
+				imageHeight = pageHeight;
+			}
 			Bitmap bitmap = new Bitmap(pageWidth, pageHeight);
 			Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
 			webBrowser.DrawToBitmap(bitmap, rectangle);
@@ -88,6 +92,7 @@ namespace HtmlRendering
 			graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
 			Rectangle targetRectangle = new Rectangle(0, 0, imageWidth, imageHeight);
 			graphics.DrawImage(image, targetRectangle);
+			graphics.Dispose();
 			image.Dispose();
 			image = null;
 			IsRendered = true;
@@ -110,7 +115,7 @@ namespace HtmlRendering
 			{
 				imageHeight = pageHeight;
 			}
-			int scrollHeight = webBrowser.Document.Body.ScrollRectangle.Height;
+			int scrollHeight = imageHeight;
 			if (webBrowser.Document.Body.ScrollRectangle.Width == pageWidth)
 			{
 				AutoWidth = false;
@@ -129,6 +134,7 @@ namespace HtmlRendering
 			graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
 			Rectangle targetRectangle = new Rectangle(0, 0, imageWidth, scrollHeight);
 			graphics.DrawImage(image, targetRectangle);
+			graphics.Dispose();
 			image.Dispose();
 			image = null;
 			IsRendered = true;
@@ -189,10 +195,11 @@ namespace HtmlRendering
 					{
 						break;
 					}
-					if (browser.ReadyState == WebBrowserReadyState.Complete)
+					if (!loaded && browser.ReadyState == WebBrowserReadyState.Complete)
 					{
 						loadedAt = DateTime.Now;
 						loaded = true;
+						continue;
 					}
 					if (!loaded)
 					{
@@ -220,10 +227,11 @@ namespace HtmlRendering
 				{
 					break;
 				}
-				if (browser.ReadyState == WebBrowserReadyState.Complete)
+				if (!loaded && browser.ReadyState == WebBrowserReadyState.Complete)
 				{
 					writeLoadedAt = DateTime.Now;
 					loaded = true;
+					continue;
 				}
 				if (!loaded)
 				{
@@ -240,6 +248,7 @@ namespace HtmlRendering
 
 		public Bitmap RenderToBitmap(int fallbackHeight, int targetWidth)
 		{
+			Bitmap bitmap = null;
 			try
 			{
 				pageHeight = browser.Document.Body.ScrollRectangle.Height;
@@ -251,11 +260,10 @@ namespace HtmlRendering
 				{
 					fallbackHeight = pageHeight;
 				}
-				fallbackHeight = browser.Document.Body.ScrollRectangle.Height;
 				pageWidth = targetWidth;
 				browser.Size = new Size(pageWidth, pageHeight);
 				browser.ScrollBarsEnabled = true;
-				Bitmap bitmap = new Bitmap(pageWidth, pageHeight);
+				bitmap = new Bitmap(pageWidth, pageHeight);
 				Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
 				browser.DrawToBitmap(bitmap, rectangle);
 				Image image = bitmap;
@@ -266,6 +274,7 @@ namespace HtmlRendering
 				graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
 				Rectangle targetRectangle = new Rectangle(0, 0, targetWidth, fallbackHeight);
 				graphics.DrawImage(image, targetRectangle);
+				graphics.Dispose();
 				try
 				{
 					return (Bitmap)scaledImage;
@@ -283,6 +292,7 @@ namespace HtmlRendering
 			}
 			catch
 			{
+				bitmap?.Dispose();
 			}
 			return null;
 		}
