@@ -115,7 +115,6 @@ namespace HtmlRendering
 			{
 				imageHeight = pageHeight;
 			}
-			int scrollHeight = imageHeight;
 			if (webBrowser.Document.Body.ScrollRectangle.Width == pageWidth)
 			{
 				AutoWidth = false;
@@ -127,12 +126,12 @@ namespace HtmlRendering
 			Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
 			webBrowser.DrawToBitmap(bitmap, rectangle);
 			Image image = bitmap;
-			RenderedImage = new Bitmap(imageWidth, scrollHeight, image.PixelFormat);
+			RenderedImage = new Bitmap(imageWidth, imageHeight, image.PixelFormat);
 			Graphics graphics = Graphics.FromImage(RenderedImage);
 			graphics.CompositingQuality = CompositingQuality.HighSpeed;
 			graphics.SmoothingMode = SmoothingMode.HighSpeed;
 			graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
-			Rectangle targetRectangle = new Rectangle(0, 0, imageWidth, scrollHeight);
+			Rectangle targetRectangle = new Rectangle(0, 0, imageWidth, imageHeight);
 			graphics.DrawImage(image, targetRectangle);
 			graphics.Dispose();
 			image.Dispose();
