@@ -79,7 +79,7 @@ public class ConvertTests
 	[Fact]
 	public void Adler32MatchesKnownValue()
 	{
-		DXW4SgqGwZPlc6KYsr.Eruarml3wNBkPNyNro adler = new Checksums.Adler32Checksum();
+		Checksums.IChecksum adler = new Checksums.Adler32Checksum();
 		adler.Update(Encoding.ASCII.GetBytes("Wikipedia"));
 		Assert.Equal(0x11E60398L, adler.Value);
 		adler.Reset();

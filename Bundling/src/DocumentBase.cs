@@ -1,10 +1,8 @@
-using rbEqq3uDRg0UToGCKK;
-
 internal class DocumentBase
 {
 	public TextBuilder ib;
 
-	public VdSsqtCtj0aU52enBa ia;
+	public ObjectKind ia;
 
 	public int Number;
 

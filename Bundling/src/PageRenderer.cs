@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
-using rbEqq3uDRg0UToGCKK;
 using SautinSoft.PdfVision;
 
 internal class PageRenderer : DocumentBase
@@ -36,9 +35,9 @@ internal class PageRenderer : DocumentBase
 	public void rwayWMQXL(XrefTable xref)
 	{
 		ib.fc("/Type /Page /Parent ");
-		ib.MT2r01Kll(xref.Find(VdSsqtCtj0aU52enBa.VAEGulH9R).KFGJkVgvq());
+		ib.MT2r01Kll(xref.Find(ObjectKind.PageTree).KFGJkVgvq());
 		ib.fc(" /Resources ");
-		ib.MT2r01Kll(xref.Find(VdSsqtCtj0aU52enBa.uHRfqFNKK).KFGJkVgvq());
+		ib.MT2r01Kll(xref.Find(ObjectKind.Resources).KFGJkVgvq());
 		ib.fc(" /Contents ");
 		ib.MT2r01Kll(yxXBU330b.KFGJkVgvq());
 	}

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.IO;
 using System.Text;
-using rbEqq3uDRg0UToGCKK;
 
 internal class XrefTable
 {
@@ -13,7 +12,7 @@ internal class XrefTable
 		item.Number = objects.Count;
 	}
 
-	public DocumentBase Find(VdSsqtCtj0aU52enBa kind)
+	public DocumentBase Find(ObjectKind kind)
 	{
 		foreach (DocumentBase item in objects)
 		{
@@ -48,7 +47,7 @@ internal class XrefTable
 			}
 			int root = objects.Count + 1;
 			offsets[root - 1] = file.Position;
-			Write(file, root + " 0 obj\r\n<< /Type /Catalog /Pages " + Find(VdSsqtCtj0aU52enBa.VAEGulH9R).KFGJkVgvq() + " >>\r\nendobj\r\n");
+			Write(file, root + " 0 obj\r\n<< /Type /Catalog /Pages " + Find(ObjectKind.PageTree).KFGJkVgvq() + " >>\r\nendobj\r\n");
 			long start = file.Position;
 			Write(file, "xref\r\n0 " + (root + 1) + "\r\n0000000000 65535 f\r\n");
 			foreach (long offset in offsets)

@@ -1,7 +1,7 @@
 using System;
 namespace Checksums
 {
-	internal sealed class Adler32Checksum : DXW4SgqGwZPlc6KYsr.Eruarml3wNBkPNyNro
+	internal sealed class Adler32Checksum : IChecksum
 	{
 		private static readonly uint Modulus;
 

@@ -1,7 +1,6 @@
-using bkjEWsjvpBNMsYX7oe;
+using Fonts;
 using Nodes;
 using Reporting;
-using rbEqq3uDRg0UToGCKK;
 namespace Export
 {
 	internal class TreeExporter : DocumentBase
@@ -9,7 +8,7 @@ namespace Export
 		public TreeExporter(XrefTable xref)
 			: base(xref)
 		{
-			ia = VdSsqtCtj0aU52enBa.uHRfqFNKK;
+			ia = ObjectKind.Resources;
 			WriteProcSet();
 		}
 
@@ -24,7 +23,7 @@ namespace Export
 			for (int i = 0; i < fonts.Items.Count; i++)
 			{
 				ib.fc(TextDecoder.am("IAAvAEYA"));
-				ib.fc(((a9g6pWAurTsiPIHAVh)fonts.Items[i]).MT2r01Kll.ToString());
+				ib.fc(((FontObject)fonts.Items[i]).MT2r01Kll.ToString());
 				ib.fc(TextDecoder.am("IAA="));
 				ib.MT2r01Kll(((DocumentBase)fonts.Items[i]).KFGJkVgvq());
 			}

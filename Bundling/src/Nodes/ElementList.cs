@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
-using bkjEWsjvpBNMsYX7oe;
-using ZkaGO4yn3lpJmsAigQL;
+using Fonts;
 namespace Nodes
 {
 	internal class ElementList
@@ -15,7 +14,7 @@ namespace Nodes
 
 		public void AddItem(XrefTable xref, int id, TextBuilder name)
 		{
-			a9g6pWAurTsiPIHAVh item = new a9g6pWAurTsiPIHAVh(xref, id, name, 0, 0);
+			FontObject item = new FontObject(xref, id, name, 0, 0);
 			item.ch(Items.Count);
 			item.KFGJkVgvq();
 			item.ci();
@@ -33,27 +32,27 @@ namespace Nodes
 			while (!found && index > 0)
 			{
 				index--;
-				if (((a9g6pWAurTsiPIHAVh)Items[index]).ce == ((af)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).o9uJjwGHV && ((a9g6pWAurTsiPIHAVh)Items[index]).vGxhjreWo == ((af)context.ed[context.ed.Count - 1]).o9uJjwGHV && ((a9g6pWAurTsiPIHAVh)Items[index]).N9rE4obhZ == ((af)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).o9uJjwGHV)
+				if (((FontObject)Items[index]).ce == ((StackValue)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).Value && ((FontObject)Items[index]).vGxhjreWo == ((StackValue)context.ed[context.ed.Count - 1]).Value && ((FontObject)Items[index]).N9rE4obhZ == ((StackValue)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).Value)
 				{
 					found = true;
 				}
 			}
 			if (found)
 			{
-				context.ej = ((a9g6pWAurTsiPIHAVh)Items[index]).Qfd4FgIuq;
+				context.ej = ((FontObject)Items[index]).Qfd4FgIuq;
 				return Items[index];
 			}
 			TextBuilder name = new TextBuilder(200);
 			name.fc(TextDecoder.am(""));
 			for (index = 0; index < Items.Count; index++)
 			{
-				if (((af)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).o9uJjwGHV == ((a9g6pWAurTsiPIHAVh)Items[index]).ce)
+				if (((StackValue)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).Value == ((FontObject)Items[index]).ce)
 				{
-					name = ((a9g6pWAurTsiPIHAVh)Items[index]).ROCpSlkq9;
+					name = ((FontObject)Items[index]).ROCpSlkq9;
 					break;
 				}
 			}
-			a9g6pWAurTsiPIHAVh item = new a9g6pWAurTsiPIHAVh(xref, ((af)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).o9uJjwGHV, name, ((af)context.ed[context.ed.Count - 1]).o9uJjwGHV, ((af)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).o9uJjwGHV);
+			FontObject item = new FontObject(xref, ((StackValue)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).Value, name, ((StackValue)context.ed[context.ed.Count - 1]).Value, ((StackValue)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).Value);
 			item.ch(Items.Count);
 			item.KFGJkVgvq();
 			item.ci();

@@ -30,7 +30,7 @@ namespace PageNumbering
             int z =resources.m7lpkxdVv.Count;
             anl = new Export.TreeExporter(xref);
             ib.fc(TextDecoder.am(""));
-			ia = rbEqq3uDRg0UToGCKK.VdSsqtCtj0aU52enBa.VAEGulH9R;
+			ia = ObjectKind.PageTree;
         }
 
 		static PageNumberRenderer()

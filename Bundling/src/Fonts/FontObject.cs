@@ -1,6 +1,6 @@
-namespace bkjEWsjvpBNMsYX7oe
+namespace Fonts
 {
-	internal class a9g6pWAurTsiPIHAVh : DocumentBase
+	internal class FontObject : DocumentBase
 	{
 		public int ce;
 
@@ -14,7 +14,7 @@ namespace bkjEWsjvpBNMsYX7oe
 
 		public TextBuilder Qfd4FgIuq;
 
-		public a9g6pWAurTsiPIHAVh(XrefTable xref, int ce, TextBuilder name, int vGxhjreWo, int N9rE4obhZ)
+		public FontObject(XrefTable xref, int ce, TextBuilder name, int vGxhjreWo, int N9rE4obhZ)
 			: base(xref)
 		{
 			this.ce = ce;

@@ -1,6 +1,6 @@
-namespace DXW4SgqGwZPlc6KYsr
+namespace Checksums
 {
-	internal interface Eruarml3wNBkPNyNro
+	internal interface IChecksum
 	{
 		void Reset();
 

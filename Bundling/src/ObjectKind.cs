@@ -1,0 +1,5 @@
+internal enum ObjectKind
+{
+	Resources = 1,
+	PageTree = 2
+}

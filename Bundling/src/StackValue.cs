@@ -1,0 +1,4 @@
+internal class StackValue
+{
+	public int Value;
+}

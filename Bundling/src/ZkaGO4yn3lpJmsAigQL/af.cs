@@ -1,7 +1,0 @@
-namespace ZkaGO4yn3lpJmsAigQL
-{
-	internal class af
-	{
-		public int o9uJjwGHV;
-	}
-}

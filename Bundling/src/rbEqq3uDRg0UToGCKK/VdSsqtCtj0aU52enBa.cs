@@ -1,8 +1,0 @@
-namespace rbEqq3uDRg0UToGCKK
-{
-	internal enum VdSsqtCtj0aU52enBa
-	{
-		uHRfqFNKK = 1,
-		VAEGulH9R = 2
-	}
-}
