@@ -1,8 +1,8 @@
 internal class DocumentBase
 {
-	public TextBuilder ib;
+	public TextBuilder Dictionary;
 
-	public ObjectKind ia;
+	public ObjectKind Kind;
 
 	public int Number;
 
@@ -10,14 +10,14 @@ internal class DocumentBase
 
 	public DocumentBase(XrefTable xref)
 	{
-		ib = new TextBuilder();
+		Dictionary = new TextBuilder();
 		xref.Add(this);
 	}
 
-	public TextBuilder KFGJkVgvq()
+	public TextBuilder Reference()
 	{
 		TextBuilder reference = new TextBuilder();
-		reference.fc(Number + " 0 R");
+		reference.Append(Number + " 0 R");
 		return reference;
 	}
 }

@@ -34,12 +34,12 @@ internal class PageRenderer : DocumentBase
 
 	public void rwayWMQXL(XrefTable xref)
 	{
-		ib.fc("/Type /Page /Parent ");
-		ib.MT2r01Kll(xref.Find(ObjectKind.PageTree).KFGJkVgvq());
-		ib.fc(" /Resources ");
-		ib.MT2r01Kll(xref.Find(ObjectKind.Resources).KFGJkVgvq());
-		ib.fc(" /Contents ");
-		ib.MT2r01Kll(yxXBU330b.KFGJkVgvq());
+		Dictionary.Append("/Type /Page /Parent ");
+		Dictionary.Append(xref.Find(ObjectKind.PageTree).Reference());
+		Dictionary.Append(" /Resources ");
+		Dictionary.Append(xref.Find(ObjectKind.Resources).Reference());
+		Dictionary.Append(" /Contents ");
+		Dictionary.Append(yxXBU330b.Reference());
 	}
 
 	public int PN3QSk8ED(XrefTable xref, ContentBuffer page, int offset, CImageStyle imageStyle, CPageStyle pageStyle, CPageNumbers pageNumbers)
@@ -55,28 +55,28 @@ internal class PageRenderer : DocumentBase
 		float scale = Math.Min(1f, Math.Min(layout.jg / image.Width, layout.WLj5MVQCQ / image.Height));
 		float width = image.Width * scale;
 		float height = image.Height * scale;
-		yxXBU330b.grnekso8h.fc("q " + Format(width) + " 0 0 " + Format(height) + " " + Format(layout.o9uJjwGHV) + " " + Format(layout.VAEGulH9R - height) + " cm /I" + (resources.m7lpkxdVv.Count - 1) + " Do Q\r\n");
+		yxXBU330b.grnekso8h.Append("q " + Format(width) + " 0 0 " + Format(height) + " " + Format(layout.o9uJjwGHV) + " " + Format(layout.VAEGulH9R - height) + " cm /I" + (resources.m7lpkxdVv.Count - 1) + " Do Q\r\n");
 		return index == items.Count - 1 ? 2 : 0;
 	}
 
 	public void o9uJjwGHV(float width, float height)
 	{
-		ib.fc(" /MediaBox [0 0 " + Format(width) + " " + Format(height) + "]");
+		Dictionary.Append(" /MediaBox [0 0 " + Format(width) + " " + Format(height) + "]");
 	}
 
 	public void dm(XrefTable xref)
 	{
-		yxXBU330b.grnekso8h.MT2r01Kll(buffer.SwojlMpPS);
-		ib.fc(" /Annots [");
+		yxXBU330b.grnekso8h.Append(buffer.SwojlMpPS);
+		Dictionary.Append(" /Annots [");
 		foreach (ContentStyleEntry entry in context.eg)
 		{
 			Reporting.DocumentWriter link = new Reporting.DocumentWriter(xref, context);
 			link.WriteRectangle(entry.grnekso8h, entry.VAEGulH9R, entry.grnekso8h + entry.o9uJjwGHV, entry.VAEGulH9R - entry.PN3QSk8ED);
 			link.WriteUriAction(entry.rwayWMQXL);
-			ib.fc(" ");
-			ib.MT2r01Kll(link.KFGJkVgvq());
+			Dictionary.Append(" ");
+			Dictionary.Append(link.Reference());
 		}
-		ib.fc("]");
+		Dictionary.Append("]");
 		context.eg.Clear();
 	}
 

@@ -14,22 +14,22 @@ internal class TextBuilder
 		text = new StringBuilder(capacity);
 	}
 
-	public void fc(string value)
+	public void Append(string value)
 	{
 		text.Append(value);
 	}
 
-	public void MT2r01Kll(TextBuilder other)
+	public void Append(TextBuilder other)
 	{
 		text.Append(other.text.ToString());
 	}
 
-	public int MKXw8MSaZ(string value)
+	public int IndexOf(string value)
 	{
 		return text.ToString().IndexOf(value, System.StringComparison.Ordinal);
 	}
 
-	public void ez()
+	public void Clear()
 	{
 		text.Length = 0;
 	}

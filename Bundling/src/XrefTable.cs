@@ -16,7 +16,7 @@ internal class XrefTable
 	{
 		foreach (DocumentBase item in objects)
 		{
-			if (item.ia == kind)
+			if (item.Kind == kind)
 			{
 				return item;
 			}
@@ -33,7 +33,7 @@ internal class XrefTable
 			foreach (DocumentBase item in objects)
 			{
 				offsets[item.Number - 1] = file.Position;
-				Write(file, item.Number + " 0 obj\r\n<< " + item.ib);
+				Write(file, item.Number + " 0 obj\r\n<< " + item.Dictionary);
 				if (item.StreamData != null)
 				{
 					Write(file, " /Length " + item.StreamData.Length + " >>\r\nstream\r\n");
@@ -47,7 +47,7 @@ internal class XrefTable
 			}
 			int root = objects.Count + 1;
 			offsets[root - 1] = file.Position;
-			Write(file, root + " 0 obj\r\n<< /Type /Catalog /Pages " + Find(ObjectKind.PageTree).KFGJkVgvq() + " >>\r\nendobj\r\n");
+			Write(file, root + " 0 obj\r\n<< /Type /Catalog /Pages " + Find(ObjectKind.PageTree).Reference() + " >>\r\nendobj\r\n");
 			long start = file.Position;
 			Write(file, "xref\r\n0 " + (root + 1) + "\r\n0000000000 65535 f\r\n");
 			foreach (long offset in offsets)

@@ -8,39 +8,39 @@ namespace Export
 		public TreeExporter(XrefTable xref)
 			: base(xref)
 		{
-			ia = ObjectKind.Resources;
+			Kind = ObjectKind.Resources;
 			WriteProcSet();
 		}
 
 		private void WriteProcSet()
 		{
-			ib.fc(TextDecoder.am("LwBQAHIAbwBjAFMAZQB0ACAAWwAvAFAARABGAC8AVABlAHgAdAAvAEkAbQBhAGcAZQBDAF0ADQA="));
+			Dictionary.Append(TextDecoder.am("LwBQAHIAbwBjAFMAZQB0ACAAWwAvAFAARABGAC8AVABlAHgAdAAvAEkAbQBhAGcAZQBDAF0ADQA="));
 		}
 
 		public void WriteFonts(ElementList fonts)
 		{
-			ib.fc(TextDecoder.am("LwBGAG8AbgB0ACAAPAA8AA=="));
+			Dictionary.Append(TextDecoder.am("LwBGAG8AbgB0ACAAPAA8AA=="));
 			for (int i = 0; i < fonts.Items.Count; i++)
 			{
-				ib.fc(TextDecoder.am("IAAvAEYA"));
-				ib.fc(((FontObject)fonts.Items[i]).MT2r01Kll.ToString());
-				ib.fc(TextDecoder.am("IAA="));
-				ib.MT2r01Kll(((DocumentBase)fonts.Items[i]).KFGJkVgvq());
+				Dictionary.Append(TextDecoder.am("IAAvAEYA"));
+				Dictionary.Append(((FontObject)fonts.Items[i]).MT2r01Kll.ToString());
+				Dictionary.Append(TextDecoder.am("IAA="));
+				Dictionary.Append(((DocumentBase)fonts.Items[i]).Reference());
 			}
-			ib.fc(TextDecoder.am(""));
+			Dictionary.Append(TextDecoder.am(""));
 		}
 
 		public void WriteImages(DocumentWriter document)
 		{
-			ib.fc(TextDecoder.am("LwBYAE8AYgBqAGUAYwB0ACAAPAA8AA=="));
+			Dictionary.Append(TextDecoder.am("LwBYAE8AYgBqAGUAYwB0ACAAPAA8AA=="));
 			for (int i = 0; i < document.m7lpkxdVv.Count; i++)
 			{
-				ib.fc(TextDecoder.am("IAAvAEkA"));
-				ib.fc(i.ToString());
-				ib.fc(TextDecoder.am("IAA="));
-				ib.MT2r01Kll(((DocumentBase)document.m7lpkxdVv[i]).KFGJkVgvq());
+				Dictionary.Append(TextDecoder.am("IAAvAEkA"));
+				Dictionary.Append(i.ToString());
+				Dictionary.Append(TextDecoder.am("IAA="));
+				Dictionary.Append(((DocumentBase)document.m7lpkxdVv[i]).Reference());
 			}
-			ib.fc(TextDecoder.am(""));
+			Dictionary.Append(TextDecoder.am(""));
 		}
 	}
 }

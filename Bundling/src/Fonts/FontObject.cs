@@ -21,7 +21,7 @@ namespace Fonts
 			this.vGxhjreWo = vGxhjreWo;
 			this.N9rE4obhZ = N9rE4obhZ;
 			ROCpSlkq9 = new TextBuilder();
-			ROCpSlkq9.MT2r01Kll(name);
+			ROCpSlkq9.Append(name);
 			Qfd4FgIuq = ROCpSlkq9;
 		}
 
@@ -32,13 +32,13 @@ namespace Fonts
 
 		public void ci()
 		{
-			ib.fc("/Type /Font /Subtype /Type1 /BaseFont /");
-			ib.MT2r01Kll(Qfd4FgIuq);
+			Dictionary.Append("/Type /Font /Subtype /Type1 /BaseFont /");
+			Dictionary.Append(Qfd4FgIuq);
 		}
 
 		public void l5gQgOStK()
 		{
-			ib.fc(" /Encoding /StandardEncoding");
+			Dictionary.Append(" /Encoding /StandardEncoding");
 		}
 	}
 }

@@ -16,9 +16,9 @@ namespace Nodes
 		{
 			FontObject item = new FontObject(xref, id, name, 0, 0);
 			item.ch(Items.Count);
-			item.KFGJkVgvq();
+			item.Reference();
 			item.ci();
-			if (item.Qfd4FgIuq.MKXw8MSaZ(TextDecoder.am("")) == -1 && item.Qfd4FgIuq.MKXw8MSaZ(TextDecoder.am("")) == -1)
+			if (item.Qfd4FgIuq.IndexOf(TextDecoder.am("")) == -1 && item.Qfd4FgIuq.IndexOf(TextDecoder.am("")) == -1)
 			{
 				item.l5gQgOStK();
 			}
@@ -43,7 +43,7 @@ namespace Nodes
 				return Items[index];
 			}
 			TextBuilder name = new TextBuilder(200);
-			name.fc(TextDecoder.am(""));
+			name.Append(TextDecoder.am(""));
 			for (index = 0; index < Items.Count; index++)
 			{
 				if (((StackValue)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).Value == ((FontObject)Items[index]).ce)
@@ -54,9 +54,9 @@ namespace Nodes
 			}
 			FontObject item = new FontObject(xref, ((StackValue)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).Value, name, ((StackValue)context.ed[context.ed.Count - 1]).Value, ((StackValue)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).Value);
 			item.ch(Items.Count);
-			item.KFGJkVgvq();
+			item.Reference();
 			item.ci();
-			if (item.Qfd4FgIuq.MKXw8MSaZ(TextDecoder.am("")) == -1 && item.Qfd4FgIuq.MKXw8MSaZ(TextDecoder.am("")) == -1)
+			if (item.Qfd4FgIuq.IndexOf(TextDecoder.am("")) == -1 && item.Qfd4FgIuq.IndexOf(TextDecoder.am("")) == -1)
 			{
 				item.l5gQgOStK();
 			}

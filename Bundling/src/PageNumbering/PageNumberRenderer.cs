@@ -29,8 +29,8 @@ namespace PageNumbering
             resources = new DocumentWriter(xref, tds);
             int z =resources.m7lpkxdVv.Count;
             anl = new Export.TreeExporter(xref);
-            ib.fc(TextDecoder.am(""));
-			ia = ObjectKind.PageTree;
+            Dictionary.Append(TextDecoder.am(""));
+			Kind = ObjectKind.PageTree;
         }
 
 		static PageNumberRenderer()
@@ -205,7 +205,7 @@ namespace PageNumbering
             style.VAEGulH9R = 1f + 0.1f * size;
             style.o9uJjwGHV = 1 + 16 * size;
             style.PN3QSk8ED = -(1f + 0.9f * size);
-            style.rwayWMQXL.fc(TextDecoder.am(""));
+            style.rwayWMQXL.Append(TextDecoder.am(""));
             return style;
         }
 
@@ -237,23 +237,23 @@ namespace PageNumbering
         private void WriteNoticeLine(ContentBuffer rend_page, string start, int size, float x, float y, string text)
         {
             TextBuilder output = rend_page.SwojlMpPS;
-            output.fc(start
+            output.Append(start
                 + size.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo(""))
                 + TextDecoder.am("IABUAGYADQAgADEAIAAwACAAMAAgADEAIAA=")
                 + x.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo(""))
                 + TextDecoder.am("IAA=")
                 + y.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo(""))
                 + TextDecoder.am("IABUAG0ADQA="));
-            rend_page.SwojlMpPS.fc(text);
+            rend_page.SwojlMpPS.Append(text);
         }
 
         public void ApplyPageNumbers(SautinSoft.PdfVision.CPageNumbers pn)
         {
-			ib.fc(TextDecoder.am(""));
+			Dictionary.Append(TextDecoder.am(""));
             for (int j = 0; j < pages.Count; j++)
             {
-                ib.fc(TextDecoder.am("IAA="));
-                ib.MT2r01Kll(((PageRenderer)pages[j]).KFGJkVgvq());
+                Dictionary.Append(TextDecoder.am("IAA="));
+                Dictionary.Append(((PageRenderer)pages[j]).Reference());
                 if (pn.PageNumbersInTop != "")
                 {
                     TextBuilder temp_buffer = new TextBuilder();
@@ -261,7 +261,7 @@ namespace PageNumbering
                         global_state.I6Q8Jjf12,
                         global_state.jf - (int)pn.Margin.ValuePx - pn.FontSize,
                         global_state, pn, j, true);
-                    ((PageRenderer)pages[j]).yxXBU330b.grnekso8h.MT2r01Kll(temp_buffer);
+                    ((PageRenderer)pages[j]).yxXBU330b.grnekso8h.Append(temp_buffer);
                 }
                 if (pn.PageNumbersInBottom != "")
                 {
@@ -270,11 +270,11 @@ namespace PageNumbering
                         global_state.I6Q8Jjf12,
                         (int)pn.Margin.ValuePx,
                         global_state, pn, j, false);
-                    ((PageRenderer)pages[j]).yxXBU330b.grnekso8h.MT2r01Kll(temp_buffer);
+                    ((PageRenderer)pages[j]).yxXBU330b.grnekso8h.Append(temp_buffer);
                 }
                 ((PageRenderer)pages[j]).yxXBU330b.rwayWMQXL();
             }
-            ib.fc(TextDecoder.am("XQANAA=="));
+            Dictionary.Append(TextDecoder.am("XQANAA=="));
         }
 
         public TextBuilder BuildNumberStream(string str, float tmpX, float tmpY,
@@ -302,24 +302,24 @@ namespace PageNumbering
 
             TextBuilder ret = new TextBuilder();
 
-            ret.fc(TextDecoder.am("IABCAFQADQA="));
-            ret.fc(((float)(pn.FontColor.Red / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
-            ret.fc(TextDecoder.am("IAA="));
-            ret.fc(((float)(pn.FontColor.Green / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
-            ret.fc(TextDecoder.am("IAA="));
-            ret.fc(((float)(pn.FontColor.Blue / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
-            ret.fc(TextDecoder.am("IAByAGcADQA="));
-            ret.fc(TextDecoder.am("LwBGADAAIAA="));
-            ret.fc(pn.FontSize.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
-            ret.fc(TextDecoder.am("IABUAGYADQA="));
-            ret.fc(TextDecoder.am("MQAgADAAIAAwACAAMQAgAA=="));
-            ret.fc((tmpX + shift).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
-            ret.fc(TextDecoder.am("IAA="));
-            ret.fc(((float)tmpY).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
-            ret.fc(TextDecoder.am("IABUAG0ADQAoAA=="));
-            ret.fc(text);
-            ret.fc(TextDecoder.am("KQAgAFQAagANAA=="));
-            ret.fc(TextDecoder.am("RQBUAA0A"));
+            ret.Append(TextDecoder.am("IABCAFQADQA="));
+            ret.Append(((float)(pn.FontColor.Red / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append(TextDecoder.am("IAA="));
+            ret.Append(((float)(pn.FontColor.Green / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append(TextDecoder.am("IAA="));
+            ret.Append(((float)(pn.FontColor.Blue / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append(TextDecoder.am("IAByAGcADQA="));
+            ret.Append(TextDecoder.am("LwBGADAAIAA="));
+            ret.Append(pn.FontSize.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append(TextDecoder.am("IABUAGYADQA="));
+            ret.Append(TextDecoder.am("MQAgADAAIAAwACAAMQAgAA=="));
+            ret.Append((tmpX + shift).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append(TextDecoder.am("IAA="));
+            ret.Append(((float)tmpY).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append(TextDecoder.am("IABUAG0ADQAoAA=="));
+            ret.Append(text);
+            ret.Append(TextDecoder.am("KQAgAFQAagANAA=="));
+            ret.Append(TextDecoder.am("RQBUAA0A"));
             return ret;
         }
 
@@ -334,9 +334,9 @@ namespace PageNumbering
 
 		public void LogPageCount()
 		{
-			ib.fc(TextDecoder.am("LwBDAG8AdQBuAHQAIAA="));
-			ib.fc(pages.Count.ToString());
-			ib.fc(TextDecoder.am("DQA="));
+			Dictionary.Append(TextDecoder.am("LwBDAG8AdQBuAHQAIAA="));
+			Dictionary.Append(pages.Count.ToString());
+			Dictionary.Append(TextDecoder.am("DQA="));
 		}
 
         private int ReadNumber(byte[] b, ref int c)
@@ -427,9 +427,9 @@ namespace PageNumbering
             if (pn.PageNumbersInTop != "" || pn.PageNumbersInBottom != "")
             {
                 TextBuilder temp_buffer = new TextBuilder(20);
-                temp_buffer.fc(pn.FontFace.GetFontFace());
+                temp_buffer.Append(pn.FontFace.GetFontFace());
                 d.AddItem(b, 0, temp_buffer);
-                temp_buffer.ez();
+                temp_buffer.Clear();
 
                 pn.ROCpSlkq9(10);
                 pn.l5gQgOStK(10);
@@ -481,9 +481,9 @@ namespace PageNumbering
                     {
                         TextBuilder font_buffer = new TextBuilder(20);
 
-						font_buffer.fc(TextDecoder.am("VABpAG0AZQBzAC0AUgBvAG0AYQBuAA=="));
+						font_buffer.Append(TextDecoder.am("VABpAG0AZQBzAC0AUgBvAG0AYQBuAA=="));
                         d.AddItem(b, 0, font_buffer);
-                        font_buffer.ez();
+                        font_buffer.Clear();
 
                         TextBuilder temp_buffer = new TextBuilder();
 
@@ -494,9 +494,9 @@ namespace PageNumbering
                 {
                     TextBuilder font_buffer = new TextBuilder(20);
 
-					font_buffer.fc(TextDecoder.am("VABpAG0AZQBzAC0AUgBvAG0AYQBuAA=="));
+					font_buffer.Append(TextDecoder.am("VABpAG0AZQBzAC0AUgBvAG0AYQBuAA=="));
                     d.AddItem(b, 0, font_buffer);
-                    font_buffer.ez();
+                    font_buffer.Clear();
 
                     TextBuilder temp_buffer = new TextBuilder();
 
