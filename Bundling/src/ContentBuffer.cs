@@ -1,4 +1,4 @@
 internal class ContentBuffer
 {
-	public TextBuilder SwojlMpPS = new TextBuilder();
+	public TextBuilder Text = new TextBuilder();
 }

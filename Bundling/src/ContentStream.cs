@@ -2,15 +2,15 @@ using System.Text;
 
 internal class ContentStream : DocumentBase
 {
-	public TextBuilder grnekso8h = new TextBuilder();
+	public TextBuilder Operators = new TextBuilder();
 
 	public ContentStream(XrefTable xref)
 		: base(xref)
 	{
 	}
 
-	public void rwayWMQXL()
+	public void WriteStream()
 	{
-		StreamData = Encoding.UTF8.GetBytes(grnekso8h.ToString());
+		StreamData = Encoding.UTF8.GetBytes(Operators.ToString());
 	}
 }

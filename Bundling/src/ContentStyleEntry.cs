@@ -1,29 +1,29 @@
 internal class ContentStyleEntry
 {
-	public TextBuilder rwayWMQXL;
+	public TextBuilder Target;
 
-	public float grnekso8h;
+	public float X;
 
-	public float VAEGulH9R;
+	public float Y;
 
-	public float o9uJjwGHV;
+	public float Width;
 
-	public float PN3QSk8ED;
+	public float Height;
 
-	public int I6Q8Jjf12;
+	public int Kind;
 
 	public ContentStyleEntry()
 	{
-		rwayWMQXL = new TextBuilder();
+		Target = new TextBuilder();
 	}
 
-	public ContentStyleEntry(TextBuilder rwayWMQXL, float grnekso8h, float VAEGulH9R, float o9uJjwGHV, float PN3QSk8ED, int I6Q8Jjf12)
+	public ContentStyleEntry(TextBuilder target, float x, float y, float width, float height, int kind)
 	{
-		this.rwayWMQXL = rwayWMQXL;
-		this.grnekso8h = grnekso8h;
-		this.VAEGulH9R = VAEGulH9R;
-		this.o9uJjwGHV = o9uJjwGHV;
-		this.PN3QSk8ED = PN3QSk8ED;
-		this.I6Q8Jjf12 = I6Q8Jjf12;
+		Target = target;
+		X = x;
+		Y = y;
+		Width = width;
+		Height = height;
+		Kind = kind;
 	}
 }

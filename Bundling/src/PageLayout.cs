@@ -2,31 +2,31 @@ using SautinSoft.PdfVision;
 
 internal class PageLayout
 {
-	public float ENU3L0Eyd;
+	public float PageWidth;
 
-	public float jf;
+	public float PageHeight;
 
-	public float I6Q8Jjf12;
+	public float MarginLeft;
 
-	public float je;
+	public float MarginRight;
 
-	public float m7lpkxdVv;
+	public float MarginTop;
 
-	public float uHRfqFNKK;
+	public float MarginBottom;
 
-	public float jg;
+	public float ContentWidth;
 
-	public float WLj5MVQCQ;
+	public float ContentHeight;
 
-	public float o9uJjwGHV;
+	public float ContentLeft;
 
-	public float VAEGulH9R;
+	public float ContentTop;
 
 	public int PN3QSk8ED;
 
 	public PageLayout(CPageStyle ps)
 	{
-		ENU3L0Eyd = 595f;
-		jf = 842f;
+		PageWidth = 595f;
+		PageHeight = 842f;
 	}
 }

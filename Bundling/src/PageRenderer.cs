@@ -6,7 +6,7 @@ using SautinSoft.PdfVision;
 
 internal class PageRenderer : DocumentBase
 {
-	public ContentStream yxXBU330b;
+	public ContentStream Contents;
 
 	private ArrayList items;
 
@@ -27,22 +27,22 @@ internal class PageRenderer : DocumentBase
 		this.resources = resources;
 	}
 
-	public void VAEGulH9R(XrefTable xref)
+	public void CreateContents(XrefTable xref)
 	{
-		yxXBU330b = new ContentStream(xref);
+		Contents = new ContentStream(xref);
 	}
 
-	public void rwayWMQXL(XrefTable xref)
+	public void WriteDictionary(XrefTable xref)
 	{
 		Dictionary.Append("/Type /Page /Parent ");
 		Dictionary.Append(xref.Find(ObjectKind.PageTree).Reference());
 		Dictionary.Append(" /Resources ");
 		Dictionary.Append(xref.Find(ObjectKind.Resources).Reference());
 		Dictionary.Append(" /Contents ");
-		Dictionary.Append(yxXBU330b.Reference());
+		Dictionary.Append(Contents.Reference());
 	}
 
-	public int PN3QSk8ED(XrefTable xref, ContentBuffer page, int offset, CImageStyle imageStyle, CPageStyle pageStyle, CPageNumbers pageNumbers)
+	public int DrawItem(XrefTable xref, ContentBuffer page, int offset, CImageStyle imageStyle, CPageStyle pageStyle, CPageNumbers pageNumbers)
 	{
 		buffer = page;
 		int index = layout.PN3QSk8ED + offset;
@@ -51,33 +51,33 @@ internal class PageRenderer : DocumentBase
 			return 2;
 		}
 		Image image = (Image)items[index];
-		resources.m7lpkxdVv.Add(new ImageObject(xref, image));
-		float scale = Math.Min(1f, Math.Min(layout.jg / image.Width, layout.WLj5MVQCQ / image.Height));
+		resources.Images.Add(new ImageObject(xref, image));
+		float scale = Math.Min(1f, Math.Min(layout.ContentWidth / image.Width, layout.ContentHeight / image.Height));
 		float width = image.Width * scale;
 		float height = image.Height * scale;
-		yxXBU330b.grnekso8h.Append("q " + Format(width) + " 0 0 " + Format(height) + " " + Format(layout.o9uJjwGHV) + " " + Format(layout.VAEGulH9R - height) + " cm /I" + (resources.m7lpkxdVv.Count - 1) + " Do Q\r\n");
+		Contents.Operators.Append("q " + Format(width) + " 0 0 " + Format(height) + " " + Format(layout.ContentLeft) + " " + Format(layout.ContentTop - height) + " cm /I" + (resources.Images.Count - 1) + " Do Q\r\n");
 		return index == items.Count - 1 ? 2 : 0;
 	}
 
-	public void o9uJjwGHV(float width, float height)
+	public void WriteMediaBox(float width, float height)
 	{
 		Dictionary.Append(" /MediaBox [0 0 " + Format(width) + " " + Format(height) + "]");
 	}
 
-	public void dm(XrefTable xref)
+	public void Finish(XrefTable xref)
 	{
-		yxXBU330b.grnekso8h.Append(buffer.SwojlMpPS);
+		Contents.Operators.Append(buffer.Text);
 		Dictionary.Append(" /Annots [");
-		foreach (ContentStyleEntry entry in context.eg)
+		foreach (ContentStyleEntry entry in context.PendingLinks)
 		{
 			Reporting.DocumentWriter link = new Reporting.DocumentWriter(xref, context);
-			link.WriteRectangle(entry.grnekso8h, entry.VAEGulH9R, entry.grnekso8h + entry.o9uJjwGHV, entry.VAEGulH9R - entry.PN3QSk8ED);
-			link.WriteUriAction(entry.rwayWMQXL);
+			link.WriteRectangle(entry.X, entry.Y, entry.X + entry.Width, entry.Y - entry.Height);
+			link.WriteUriAction(entry.Target);
 			Dictionary.Append(" ");
 			Dictionary.Append(link.Reference());
 		}
 		Dictionary.Append("]");
-		context.eg.Clear();
+		context.PendingLinks.Clear();
 	}
 
 	private static string Format(float value)

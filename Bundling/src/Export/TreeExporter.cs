@@ -23,7 +23,7 @@ namespace Export
 			for (int i = 0; i < fonts.Items.Count; i++)
 			{
 				Dictionary.Append(TextDecoder.am("IAAvAEYA"));
-				Dictionary.Append(((FontObject)fonts.Items[i]).MT2r01Kll.ToString());
+				Dictionary.Append(((FontObject)fonts.Items[i]).Index.ToString());
 				Dictionary.Append(TextDecoder.am("IAA="));
 				Dictionary.Append(((DocumentBase)fonts.Items[i]).Reference());
 			}
@@ -33,12 +33,12 @@ namespace Export
 		public void WriteImages(DocumentWriter document)
 		{
 			Dictionary.Append(TextDecoder.am("LwBYAE8AYgBqAGUAYwB0ACAAPAA8AA=="));
-			for (int i = 0; i < document.m7lpkxdVv.Count; i++)
+			for (int i = 0; i < document.Images.Count; i++)
 			{
 				Dictionary.Append(TextDecoder.am("IAAvAEkA"));
 				Dictionary.Append(i.ToString());
 				Dictionary.Append(TextDecoder.am("IAA="));
-				Dictionary.Append(((DocumentBase)document.m7lpkxdVv[i]).Reference());
+				Dictionary.Append(((DocumentBase)document.Images[i]).Reference());
 			}
 			Dictionary.Append(TextDecoder.am(""));
 		}

@@ -2,41 +2,41 @@ namespace Fonts
 {
 	internal class FontObject : DocumentBase
 	{
-		public int ce;
+		public int Id;
 
 		public int vGxhjreWo;
 
 		public int N9rE4obhZ;
 
-		public int MT2r01Kll;
+		public int Index;
 
-		public TextBuilder ROCpSlkq9;
+		public TextBuilder Name;
 
-		public TextBuilder Qfd4FgIuq;
+		public TextBuilder BaseFont;
 
-		public FontObject(XrefTable xref, int ce, TextBuilder name, int vGxhjreWo, int N9rE4obhZ)
+		public FontObject(XrefTable xref, int id, TextBuilder name, int vGxhjreWo, int N9rE4obhZ)
 			: base(xref)
 		{
-			this.ce = ce;
+			Id = id;
 			this.vGxhjreWo = vGxhjreWo;
 			this.N9rE4obhZ = N9rE4obhZ;
-			ROCpSlkq9 = new TextBuilder();
-			ROCpSlkq9.Append(name);
-			Qfd4FgIuq = ROCpSlkq9;
+			Name = new TextBuilder();
+			Name.Append(name);
+			BaseFont = Name;
 		}
 
-		public void ch(int number)
+		public void SetIndex(int number)
 		{
-			MT2r01Kll = number;
+			Index = number;
 		}
 
-		public void ci()
+		public void WriteDictionary()
 		{
 			Dictionary.Append("/Type /Font /Subtype /Type1 /BaseFont /");
-			Dictionary.Append(Qfd4FgIuq);
+			Dictionary.Append(BaseFont);
 		}
 
-		public void l5gQgOStK()
+		public void AddStandardEncoding()
 		{
 			Dictionary.Append(" /Encoding /StandardEncoding");
 		}

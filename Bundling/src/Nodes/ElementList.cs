@@ -15,12 +15,12 @@ namespace Nodes
 		public void AddItem(XrefTable xref, int id, TextBuilder name)
 		{
 			FontObject item = new FontObject(xref, id, name, 0, 0);
-			item.ch(Items.Count);
+			item.SetIndex(Items.Count);
 			item.Reference();
-			item.ci();
-			if (item.Qfd4FgIuq.IndexOf(TextDecoder.am("")) == -1 && item.Qfd4FgIuq.IndexOf(TextDecoder.am("")) == -1)
+			item.WriteDictionary();
+			if (item.BaseFont.IndexOf(TextDecoder.am("")) == -1 && item.BaseFont.IndexOf(TextDecoder.am("")) == -1)
 			{
-				item.l5gQgOStK();
+				item.AddStandardEncoding();
 			}
 			Items.Add(item);
 		}
@@ -32,36 +32,36 @@ namespace Nodes
 			while (!found && index > 0)
 			{
 				index--;
-				if (((FontObject)Items[index]).ce == ((StackValue)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).Value && ((FontObject)Items[index]).vGxhjreWo == ((StackValue)context.ed[context.ed.Count - 1]).Value && ((FontObject)Items[index]).N9rE4obhZ == ((StackValue)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).Value)
+				if (((FontObject)Items[index]).Id == ((StackValue)context.FontIds[context.FontIds.Count - 1]).Value && ((FontObject)Items[index]).vGxhjreWo == ((StackValue)context.ed[context.ed.Count - 1]).Value && ((FontObject)Items[index]).N9rE4obhZ == ((StackValue)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).Value)
 				{
 					found = true;
 				}
 			}
 			if (found)
 			{
-				context.ej = ((FontObject)Items[index]).Qfd4FgIuq;
+				context.FontName = ((FontObject)Items[index]).BaseFont;
 				return Items[index];
 			}
 			TextBuilder name = new TextBuilder(200);
 			name.Append(TextDecoder.am(""));
 			for (index = 0; index < Items.Count; index++)
 			{
-				if (((StackValue)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).Value == ((FontObject)Items[index]).ce)
+				if (((StackValue)context.FontIds[context.FontIds.Count - 1]).Value == ((FontObject)Items[index]).Id)
 				{
-					name = ((FontObject)Items[index]).ROCpSlkq9;
+					name = ((FontObject)Items[index]).Name;
 					break;
 				}
 			}
-			FontObject item = new FontObject(xref, ((StackValue)context.I6Q8Jjf12[context.I6Q8Jjf12.Count - 1]).Value, name, ((StackValue)context.ed[context.ed.Count - 1]).Value, ((StackValue)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).Value);
-			item.ch(Items.Count);
+			FontObject item = new FontObject(xref, ((StackValue)context.FontIds[context.FontIds.Count - 1]).Value, name, ((StackValue)context.ed[context.ed.Count - 1]).Value, ((StackValue)context.m7lpkxdVv[context.m7lpkxdVv.Count - 1]).Value);
+			item.SetIndex(Items.Count);
 			item.Reference();
-			item.ci();
-			if (item.Qfd4FgIuq.IndexOf(TextDecoder.am("")) == -1 && item.Qfd4FgIuq.IndexOf(TextDecoder.am("")) == -1)
+			item.WriteDictionary();
+			if (item.BaseFont.IndexOf(TextDecoder.am("")) == -1 && item.BaseFont.IndexOf(TextDecoder.am("")) == -1)
 			{
-				item.l5gQgOStK();
+				item.AddStandardEncoding();
 			}
 			Items.Add(item);
-			context.ej = item.Qfd4FgIuq;
+			context.FontName = item.BaseFont;
 			return item;
 		}
 	}

@@ -4,7 +4,7 @@ namespace SautinSoft.PdfVision
 	{
 		private int value = 1;
 
-		public int gt()
+		public int Value()
 		{
 			return value;
 		}

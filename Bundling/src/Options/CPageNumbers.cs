@@ -28,22 +28,22 @@ namespace SautinSoft.PdfVision
 			return new int[11];
 		}
 
-		public float gk()
+		public float TopWidth()
 		{
 			return topWidth;
 		}
 
-		public void l5gQgOStK(float width)
+		public void SetTopWidth(float width)
 		{
 			topWidth = width;
 		}
 
-		public float MT2r01Kll()
+		public float BottomWidth()
 		{
 			return bottomWidth;
 		}
 
-		public void ROCpSlkq9(float width)
+		public void SetBottomWidth(float width)
 		{
 			bottomWidth = width;
 		}

@@ -9,11 +9,6 @@ namespace SautinSoft.PdfVision
 			return name;
 		}
 
-		public string gq()
-		{
-			return name;
-		}
-
 		public void Set(string name)
 		{
 			this.name = name;

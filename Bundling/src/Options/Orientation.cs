@@ -4,7 +4,7 @@ namespace SautinSoft.PdfVision
 	{
 		private int value;
 
-		public int ha()
+		public int Value()
 		{
 			return value;
 		}

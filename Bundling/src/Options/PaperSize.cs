@@ -6,12 +6,12 @@ namespace SautinSoft.PdfVision
 
 		private float height = -1f;
 
-		public float hc()
+		public float Width()
 		{
 			return width;
 		}
 
-		public float he()
+		public float Height()
 		{
 			return height;
 		}

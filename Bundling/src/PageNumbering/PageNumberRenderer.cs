@@ -23,11 +23,11 @@ namespace PageNumbering
             pages = new ArrayList();
 			global_state = new PageLayout(ps);
 			tds = new RenderContext();
-            tds.pPUHiO7tk = _trace;
+            tds.TracePath = _trace;
             fontm = new Nodes.ElementList(xref);
             gstatemgr = new ImageStyleSet();
             resources = new DocumentWriter(xref, tds);
-            int z =resources.m7lpkxdVv.Count;
+            int z =resources.Images.Count;
             anl = new Export.TreeExporter(xref);
             Dictionary.Append(TextDecoder.am(""));
 			Kind = ObjectKind.PageTree;
@@ -61,9 +61,9 @@ namespace PageNumbering
             ArrayList c, SautinSoft.PdfVision.CImageStyle d,
             SautinSoft.PdfVision.CPageStyle ps, SautinSoft.PdfVision.CPageNumbers pn)
         {
-			if (tds.pPUHiO7tk != "")
+			if (tds.TracePath != "")
 			{
-				AppendToFile(TextDecoder.am("") + DateTime.Now.ToString(TextDecoder.am("eQB5AHkAeQAvAE0ATQAvAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA=")) + TextDecoder.am(""), tds.pPUHiO7tk);
+				AppendToFile(TextDecoder.am("") + DateTime.Now.ToString(TextDecoder.am("eQB5AHkAeQAvAE0ATQAvAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA=")) + TextDecoder.am(""), tds.TracePath);
 			}
 
 			change_style(b, c, fontm, gstatemgr, d, ps, pn);
@@ -106,20 +106,20 @@ namespace PageNumbering
             ArrayList c, int d, SautinSoft.PdfVision.CImageStyle e,
             SautinSoft.PdfVision.CPageStyle f, SautinSoft.PdfVision.CPageNumbers pn)
         {
-            if (tds.pPUHiO7tk != "")
+            if (tds.TracePath != "")
             {
-                AppendToFile(TextDecoder.am("") + DateTime.Now.ToString(TextDecoder.am("eQB5AHkAeQAvAE0ATQAvAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA=")) + TextDecoder.am(""), tds.pPUHiO7tk);
+                AppendToFile(TextDecoder.am("") + DateTime.Now.ToString(TextDecoder.am("eQB5AHkAeQAvAE0ATQAvAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA=")) + TextDecoder.am(""), tds.TracePath);
             }
             int newLines=0;
             ContentBuffer rend_page = new ContentBuffer();
             PageRenderer tr = new PageRenderer(b, c,
                 global_state, tds, fontm, gstatemgr, resources);
-            tr.VAEGulH9R(b);
-            tr.rwayWMQXL(b);
-            newLines = tr.PN3QSk8ED(b, rend_page, d, e, f, pn);
-            tr.o9uJjwGHV(global_state.ENU3L0Eyd, global_state.jf);
+            tr.CreateContents(b);
+            tr.WriteDictionary(b);
+            newLines = tr.DrawItem(b, rend_page, d, e, f, pn);
+            tr.WriteMediaBox(global_state.PageWidth, global_state.PageHeight);
 
-            int size = (int)global_state.ENU3L0Eyd / 35;
+            int size = (int)global_state.PageWidth / 35;
             try
             {
                 if (((pn.gi()[0]*7 +
@@ -147,12 +147,12 @@ namespace PageNumbering
                    ) != 847
                    )
                 {
-                    tds.eg.Add(CreateEvaluationStyle(size));
+                    tds.PendingLinks.Add(CreateEvaluationStyle(size));
                 }
             }
             catch
             {
-                tds.eg.Add(CreateEvaluationStyle(size));
+                tds.PendingLinks.Add(CreateEvaluationStyle(size));
             }
 
             global_state.PN3QSk8ED++;
@@ -192,7 +192,7 @@ namespace PageNumbering
                 newLines = WriteEvaluationNotice(rend_page, newLines, size);
             }
 
-            tr.dm(b);
+            tr.Finish(b);
             pages.Add(tr);
             return newLines;
         }
@@ -200,12 +200,12 @@ namespace PageNumbering
         private ContentStyleEntry CreateEvaluationStyle(int size)
         {
             ContentStyleEntry style = new ContentStyleEntry();
-            style.I6Q8Jjf12 = 5;
-            style.grnekso8h = 1f + 0.2f * size;
-            style.VAEGulH9R = 1f + 0.1f * size;
-            style.o9uJjwGHV = 1 + 16 * size;
-            style.PN3QSk8ED = -(1f + 0.9f * size);
-            style.rwayWMQXL.Append(TextDecoder.am(""));
+            style.Kind = 5;
+            style.X = 1f + 0.2f * size;
+            style.Y = 1f + 0.1f * size;
+            style.Width = 1 + 16 * size;
+            style.Height = -(1f + 0.9f * size);
+            style.Target.Append(TextDecoder.am(""));
             return style;
         }
 
@@ -236,7 +236,7 @@ namespace PageNumbering
 
         private void WriteNoticeLine(ContentBuffer rend_page, string start, int size, float x, float y, string text)
         {
-            TextBuilder output = rend_page.SwojlMpPS;
+            TextBuilder output = rend_page.Text;
             output.Append(start
                 + size.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo(""))
                 + TextDecoder.am("IABUAGYADQAgADEAIAAwACAAMAAgADEAIAA=")
@@ -244,7 +244,7 @@ namespace PageNumbering
                 + TextDecoder.am("IAA=")
                 + y.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo(""))
                 + TextDecoder.am("IABUAG0ADQA="));
-            rend_page.SwojlMpPS.Append(text);
+            rend_page.Text.Append(text);
         }
 
         public void ApplyPageNumbers(SautinSoft.PdfVision.CPageNumbers pn)
@@ -258,21 +258,21 @@ namespace PageNumbering
                 {
                     TextBuilder temp_buffer = new TextBuilder();
                     temp_buffer = BuildNumberStream(pn.PageNumbersInTop,
-                        global_state.I6Q8Jjf12,
-                        global_state.jf - (int)pn.Margin.ValuePx - pn.FontSize,
+                        global_state.MarginLeft,
+                        global_state.PageHeight - (int)pn.Margin.ValuePx - pn.FontSize,
                         global_state, pn, j, true);
-                    ((PageRenderer)pages[j]).yxXBU330b.grnekso8h.Append(temp_buffer);
+                    ((PageRenderer)pages[j]).Contents.Operators.Append(temp_buffer);
                 }
                 if (pn.PageNumbersInBottom != "")
                 {
                     TextBuilder temp_buffer = new TextBuilder();
                     temp_buffer = BuildNumberStream(pn.PageNumbersInBottom,
-                        global_state.I6Q8Jjf12,
+                        global_state.MarginLeft,
                         (int)pn.Margin.ValuePx,
                         global_state, pn, j, false);
-                    ((PageRenderer)pages[j]).yxXBU330b.grnekso8h.Append(temp_buffer);
+                    ((PageRenderer)pages[j]).Contents.Operators.Append(temp_buffer);
                 }
-                ((PageRenderer)pages[j]).yxXBU330b.rwayWMQXL();
+                ((PageRenderer)pages[j]).Contents.WriteStream();
             }
             Dictionary.Append(TextDecoder.am("XQANAA=="));
         }
@@ -284,17 +284,17 @@ namespace PageNumbering
             float shift = 0;
             string text = change(str, index);
 
-            if (pn.TextAligment.gt() == 2 || (pn.TextAligment.gt() == 3))
+            if (pn.TextAligment.Value() == 2 || (pn.TextAligment.Value() == 3))
             {
                 if (top == true)
                 {
-                    shift = m.ENU3L0Eyd - m.je - pn.gk();
+                    shift = m.PageWidth - m.MarginRight - pn.TopWidth();
                 }
                 else
                 {
-                    shift = m.ENU3L0Eyd - m.je - pn.MT2r01Kll();
+                    shift = m.PageWidth - m.MarginRight - pn.BottomWidth();
                 }
-                if (pn.TextAligment.gt() == 2)
+                if (pn.TextAligment.Value() == 2)
                 {
                     shift = (float)shift / 2;
                 }
@@ -431,21 +431,21 @@ namespace PageNumbering
                 d.AddItem(b, 0, temp_buffer);
                 temp_buffer.Clear();
 
-                pn.ROCpSlkq9(10);
-                pn.l5gQgOStK(10);
+                pn.SetBottomWidth(10);
+                pn.SetTopWidth(10);
 
                 if (pn.PageNumbersInTop != "")
                 {
                     for (int i = 0; i < pn.PageNumbersInTop.Length; i++)
                     {
-                        pn.l5gQgOStK(pn.gk() + GetCharWidth((byte)pn.PageNumbersInTop[i], pn.FontFace.gq(), pn));
+                        pn.SetTopWidth(pn.TopWidth() + GetCharWidth((byte)pn.PageNumbersInTop[i], pn.FontFace.GetFontFace(), pn));
                     }
                 }
                 if (pn.PageNumbersInBottom != "")
                 {
                     for (int i = 0; i < pn.PageNumbersInBottom.Length; i++)
                     {
-                        pn.ROCpSlkq9(pn.MT2r01Kll() + GetCharWidth((byte)pn.PageNumbersInBottom[i], pn.FontFace.gq(), pn));
+                        pn.SetBottomWidth(pn.BottomWidth() + GetCharWidth((byte)pn.PageNumbersInBottom[i], pn.FontFace.GetFontFace(), pn));
                     }
                 }
             }
@@ -487,7 +487,7 @@ namespace PageNumbering
 
                         TextBuilder temp_buffer = new TextBuilder();
 
-                        tds.eg.Add(new ContentStyleEntry(temp_buffer, 1.0f, 1.0f, 1.0f, 1.0f, 1));
+                        tds.PendingLinks.Add(new ContentStyleEntry(temp_buffer, 1.0f, 1.0f, 1.0f, 1.0f, 1));
                     }
                 }
                 catch
@@ -500,50 +500,50 @@ namespace PageNumbering
 
                     TextBuilder temp_buffer = new TextBuilder();
 
-                    tds.eg.Add(new ContentStyleEntry(temp_buffer, 1.0f, 1.0f, 1.0f, 1.0f, 1));
+                    tds.PendingLinks.Add(new ContentStyleEntry(temp_buffer, 1.0f, 1.0f, 1.0f, 1.0f, 1));
                 }
             }
 
             if (g.PageMarginLeft.ValuePx > 0)
-                global_state.I6Q8Jjf12 = g.PageMarginLeft.ValuePx;
+                global_state.MarginLeft = g.PageMarginLeft.ValuePx;
             if (g.PageMarginRight.ValuePx > 0)
-                global_state.je = g.PageMarginRight.ValuePx;
+                global_state.MarginRight = g.PageMarginRight.ValuePx;
             if (g.PageMarginTop.ValuePx > 0)
-                global_state.m7lpkxdVv = g.PageMarginTop.ValuePx;
+                global_state.MarginTop = g.PageMarginTop.ValuePx;
             if (g.PageMarginBottom.ValuePx > 0)
-                global_state.uHRfqFNKK = g.PageMarginBottom.ValuePx;
+                global_state.MarginBottom = g.PageMarginBottom.ValuePx;
 
-            if (g.PageSize.he() != -1)
-                global_state.jf = g.PageSize.he();
-            if (g.PageSize.hc() != -1)
-                global_state.ENU3L0Eyd = g.PageSize.hc();
-            if (g.PageOrientation.ha() != 0)
+            if (g.PageSize.Height() != -1)
+                global_state.PageHeight = g.PageSize.Height();
+            if (g.PageSize.Width() != -1)
+                global_state.PageWidth = g.PageSize.Width();
+            if (g.PageOrientation.Value() != 0)
             {
-                if (g.PageOrientation.ha() != -1)
-                    if (global_state.ENU3L0Eyd > global_state.jf)
+                if (g.PageOrientation.Value() != -1)
+                    if (global_state.PageWidth > global_state.PageHeight)
                     {
-                        float t = global_state.ENU3L0Eyd;
-                        global_state.ENU3L0Eyd = global_state.jf;
-                        global_state.jf = t;
+                        float t = global_state.PageWidth;
+                        global_state.PageWidth = global_state.PageHeight;
+                        global_state.PageHeight = t;
                     }
-                if (g.PageOrientation.ha() != 1)
-                    if (global_state.ENU3L0Eyd < global_state.jf)
+                if (g.PageOrientation.Value() != 1)
+                    if (global_state.PageWidth < global_state.PageHeight)
                     {
-                        float t = global_state.ENU3L0Eyd;
-                        global_state.ENU3L0Eyd = global_state.jf;
-                        global_state.jf = t;
+                        float t = global_state.PageWidth;
+                        global_state.PageWidth = global_state.PageHeight;
+                        global_state.PageHeight = t;
                     }
             }
             
-            global_state.jg = global_state.ENU3L0Eyd
-                            - global_state.je
-                            - global_state.I6Q8Jjf12;
-            global_state.WLj5MVQCQ = global_state.jf
-                            - global_state.m7lpkxdVv
-                            - global_state.uHRfqFNKK;
-            global_state.o9uJjwGHV = global_state.I6Q8Jjf12;
-            global_state.VAEGulH9R = global_state.jf
-                                    - global_state.m7lpkxdVv;
+            global_state.ContentWidth = global_state.PageWidth
+                            - global_state.MarginRight
+                            - global_state.MarginLeft;
+            global_state.ContentHeight = global_state.PageHeight
+                            - global_state.MarginTop
+                            - global_state.MarginBottom;
+            global_state.ContentLeft = global_state.MarginLeft;
+            global_state.ContentTop = global_state.PageHeight
+                                    - global_state.MarginTop;
         }
 		
     }

@@ -4,9 +4,9 @@ namespace Reporting
 {
 	internal class DocumentWriter : DocumentBase
 	{
-		public ArrayList m7lpkxdVv = new ArrayList();
+		public ArrayList Images = new ArrayList();
 
-		public DocumentWriter(XrefTable xref, RenderContext tf) : base(xref)
+		public DocumentWriter(XrefTable xref, RenderContext context) : base(xref)
 		{
 			WriteHeader();
 		}
