@@ -9,68 +9,63 @@ namespace PageNumbering
     {
         private ArrayList pages;
 
-		private PageLayout global_state;
-		private RenderContext tds;
-		private Nodes.ElementList fontm;
-		private ImageStyleSet gstatemgr;
+		private PageLayout layout;
+		private RenderContext context;
+		private Nodes.ElementList fontList;
+		private ImageStyleSet imageStyles;
 		private DocumentWriter resources;
-		private Export.TreeExporter anl;
+		private Export.TreeExporter exporter;
 
         public PageNumberRenderer(XrefTable xref,
-            SautinSoft.PdfVision.CPageStyle ps, string _trace)
+            SautinSoft.PdfVision.CPageStyle ps, string trace)
             : base(xref)
         {
             pages = new ArrayList();
-			global_state = new PageLayout(ps);
-			tds = new RenderContext();
-            tds.TracePath = _trace;
-            fontm = new Nodes.ElementList(xref);
-            gstatemgr = new ImageStyleSet();
-            resources = new DocumentWriter(xref, tds);
-            int z =resources.Images.Count;
-            anl = new Export.TreeExporter(xref);
+			layout = new PageLayout(ps);
+			context = new RenderContext();
+            context.TracePath = trace;
+            fontList = new Nodes.ElementList(xref);
+            imageStyles = new ImageStyleSet();
+            resources = new DocumentWriter(xref, context);
+            exporter = new Export.TreeExporter(xref);
             Dictionary.Append(TextDecoder.am(""));
 			Kind = ObjectKind.PageTree;
         }
 
-		static PageNumberRenderer()
-		{
-		}
-
-        private int FindGroupEnd(byte[] b, int c)
+        private int FindGroupEnd(byte[] bytes, int start)
         {
-            int d = 1;
-            int e = 0;
+            int opened = 1;
+            int closed = 0;
 
-            int i = c;
+            int i = start;
 
-            while (d != e && i < b.Length)
+            while (opened != closed && i < bytes.Length)
             {
                 i++;
-                if (i > b.Length - 1)
+                if (i > bytes.Length - 1)
                     break;
-                if ((b[i - 1] != '\\') && (b[i] == '}'))
-                    e++;
-                if ((b[i - 1] != '\\') && (b[i] == '{'))
-                    d++;
+                if ((bytes[i - 1] != '\\') && (bytes[i] == '}'))
+                    closed++;
+                if ((bytes[i - 1] != '\\') && (bytes[i] == '{'))
+                    opened++;
             }
             return i;
         }
 
-        public void RenderDocument(XrefTable b,
-            ArrayList c, SautinSoft.PdfVision.CImageStyle d,
+        public void RenderDocument(XrefTable xref,
+            ArrayList items, SautinSoft.PdfVision.CImageStyle imageStyle,
             SautinSoft.PdfVision.CPageStyle ps, SautinSoft.PdfVision.CPageNumbers pn)
         {
-			if (tds.TracePath != "")
+			if (context.TracePath != "")
 			{
-				AppendToFile(TextDecoder.am("") + DateTime.Now.ToString(TextDecoder.am("eQB5AHkAeQAvAE0ATQAvAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA=")) + TextDecoder.am(""), tds.TracePath);
+				AppendToFile(TextDecoder.am("") + DateTime.Now.ToString(TextDecoder.am("eQB5AHkAeQAvAE0ATQAvAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA=")) + TextDecoder.am(""), context.TracePath);
 			}
 
-			change_style(b, c, fontm, gstatemgr, d, ps, pn);
+			ApplyStyle(xref, items, fontList, imageStyles, imageStyle, ps, pn);
             int ret = 0;
             while (ret == 0)
             {
-				ret = addNewPageTo(b, c, 0, d, ps, pn);
+				ret = AddNewPage(xref, items, 0, imageStyle, ps, pn);
                 switch (ret)
                 {
                     case 0:
@@ -85,8 +80,8 @@ namespace PageNumbering
                         break;
                 }
             }
-			anl.WriteFonts(fontm);
-			anl.WriteImages(resources);
+			exporter.WriteFonts(fontList);
+			exporter.WriteImages(resources);
         }
 
         public void AppendToFile(string text, string path)
@@ -102,24 +97,24 @@ namespace PageNumbering
             }
         }
 
-        private int addNewPageTo(XrefTable b,
-            ArrayList c, int d, SautinSoft.PdfVision.CImageStyle e,
-            SautinSoft.PdfVision.CPageStyle f, SautinSoft.PdfVision.CPageNumbers pn)
+        private int AddNewPage(XrefTable xref,
+            ArrayList items, int offset, SautinSoft.PdfVision.CImageStyle imageStyle,
+            SautinSoft.PdfVision.CPageStyle pageStyle, SautinSoft.PdfVision.CPageNumbers pn)
         {
-            if (tds.TracePath != "")
+            if (context.TracePath != "")
             {
-                AppendToFile(TextDecoder.am("") + DateTime.Now.ToString(TextDecoder.am("eQB5AHkAeQAvAE0ATQAvAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA=")) + TextDecoder.am(""), tds.TracePath);
+                AppendToFile(TextDecoder.am("") + DateTime.Now.ToString(TextDecoder.am("eQB5AHkAeQAvAE0ATQAvAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA=")) + TextDecoder.am(""), context.TracePath);
             }
             int newLines=0;
             ContentBuffer rend_page = new ContentBuffer();
-            PageRenderer tr = new PageRenderer(b, c,
-                global_state, tds, fontm, gstatemgr, resources);
-            tr.CreateContents(b);
-            tr.WriteDictionary(b);
-            newLines = tr.DrawItem(b, rend_page, d, e, f, pn);
-            tr.WriteMediaBox(global_state.PageWidth, global_state.PageHeight);
+            PageRenderer page = new PageRenderer(xref, items,
+                layout, context, fontList, imageStyles, resources);
+            page.CreateContents(xref);
+            page.WriteDictionary(xref);
+            newLines = page.DrawItem(xref, rend_page, offset, imageStyle, pageStyle, pn);
+            page.WriteMediaBox(layout.PageWidth, layout.PageHeight);
 
-            int size = (int)global_state.PageWidth / 35;
+            int size = (int)layout.PageWidth / 35;
             try
             {
                 if (((pn.gi()[0]*7 +
@@ -147,15 +142,15 @@ namespace PageNumbering
                    ) != 847
                    )
                 {
-                    tds.PendingLinks.Add(CreateEvaluationStyle(size));
+                    context.PendingLinks.Add(CreateEvaluationStyle(size));
                 }
             }
             catch
             {
-                tds.PendingLinks.Add(CreateEvaluationStyle(size));
+                context.PendingLinks.Add(CreateEvaluationStyle(size));
             }
 
-            global_state.PN3QSk8ED++;
+            layout.PN3QSk8ED++;
 
             try
             {
@@ -192,8 +187,8 @@ namespace PageNumbering
                 newLines = WriteEvaluationNotice(rend_page, newLines, size);
             }
 
-            tr.Finish(b);
-            pages.Add(tr);
+            page.Finish(xref);
+            pages.Add(page);
             return newLines;
         }
 
@@ -211,7 +206,7 @@ namespace PageNumbering
 
         private int WriteEvaluationNotice(ContentBuffer rend_page, int newLines, int size)
         {
-            if (global_state.PN3QSk8ED >= 3)
+            if (layout.PN3QSk8ED >= 3)
                 newLines = 2;
             if (newLines == 2)
             {
@@ -256,20 +251,18 @@ namespace PageNumbering
                 Dictionary.Append(((PageRenderer)pages[j]).Reference());
                 if (pn.PageNumbersInTop != "")
                 {
-                    TextBuilder temp_buffer = new TextBuilder();
-                    temp_buffer = BuildNumberStream(pn.PageNumbersInTop,
-                        global_state.MarginLeft,
-                        global_state.PageHeight - (int)pn.Margin.ValuePx - pn.FontSize,
-                        global_state, pn, j, true);
+                    TextBuilder temp_buffer = BuildNumberStream(pn.PageNumbersInTop,
+                        layout.MarginLeft,
+                        layout.PageHeight - (int)pn.Margin.ValuePx - pn.FontSize,
+                        layout, pn, j, true);
                     ((PageRenderer)pages[j]).Contents.Operators.Append(temp_buffer);
                 }
                 if (pn.PageNumbersInBottom != "")
                 {
-                    TextBuilder temp_buffer = new TextBuilder();
-                    temp_buffer = BuildNumberStream(pn.PageNumbersInBottom,
-                        global_state.MarginLeft,
+                    TextBuilder temp_buffer = BuildNumberStream(pn.PageNumbersInBottom,
+                        layout.MarginLeft,
                         (int)pn.Margin.ValuePx,
-                        global_state, pn, j, false);
+                        layout, pn, j, false);
                     ((PageRenderer)pages[j]).Contents.Operators.Append(temp_buffer);
                 }
                 ((PageRenderer)pages[j]).Contents.WriteStream();
@@ -277,45 +270,45 @@ namespace PageNumbering
             Dictionary.Append(TextDecoder.am("XQANAA=="));
         }
 
-        public TextBuilder BuildNumberStream(string str, float tmpX, float tmpY,
-            PageLayout m,
+        public TextBuilder BuildNumberStream(string pattern, float x, float y,
+            PageLayout pageLayout,
             SautinSoft.PdfVision.CPageNumbers pn, int index, bool top)
         {
             float shift = 0;
-            string text = change(str, index);
+            string text = ReplaceTokens(pattern, index);
 
             if (pn.TextAligment.Value() == 2 || (pn.TextAligment.Value() == 3))
             {
-                if (top == true)
+                if (top)
                 {
-                    shift = m.PageWidth - m.MarginRight - pn.TopWidth();
+                    shift = pageLayout.PageWidth - pageLayout.MarginRight - pn.TopWidth();
                 }
                 else
                 {
-                    shift = m.PageWidth - m.MarginRight - pn.BottomWidth();
+                    shift = pageLayout.PageWidth - pageLayout.MarginRight - pn.BottomWidth();
                 }
                 if (pn.TextAligment.Value() == 2)
                 {
-                    shift = (float)shift / 2;
+                    shift = shift / 2;
                 }
             }
 
             TextBuilder ret = new TextBuilder();
 
             ret.Append(TextDecoder.am("IABCAFQADQA="));
-            ret.Append(((float)(pn.FontColor.Red / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append((pn.FontColor.Red / 255f).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.Append(TextDecoder.am("IAA="));
-            ret.Append(((float)(pn.FontColor.Green / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append((pn.FontColor.Green / 255f).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.Append(TextDecoder.am("IAA="));
-            ret.Append(((float)(pn.FontColor.Blue / 255f)).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append((pn.FontColor.Blue / 255f).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.Append(TextDecoder.am("IAByAGcADQA="));
             ret.Append(TextDecoder.am("LwBGADAAIAA="));
             ret.Append(pn.FontSize.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.Append(TextDecoder.am("IABUAGYADQA="));
             ret.Append(TextDecoder.am("MQAgADAAIAAwACAAMQAgAA=="));
-            ret.Append((tmpX + shift).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append((x + shift).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.Append(TextDecoder.am("IAA="));
-            ret.Append(((float)tmpY).ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
+            ret.Append(y.ToString(TextDecoder.am("IwAuADAAMAAwAA=="), new System.Globalization.CultureInfo("")));
             ret.Append(TextDecoder.am("IABUAG0ADQAoAA=="));
             ret.Append(text);
             ret.Append(TextDecoder.am("KQAgAFQAagANAA=="));
@@ -323,9 +316,9 @@ namespace PageNumbering
             return ret;
         }
 
-        private string change(string str, int index)
+        private string ReplaceTokens(string pattern, int index)
         {
-            string res = str;
+            string res = pattern;
             res = res.Replace(TextDecoder.am("ewBOAFUATQBQAEEARwBFAFMAfQA="), pages.Count.ToString());
             res = res.Replace(TextDecoder.am("ewBuAHUAbQBwAGEAZwBlAHMAfQA="), pages.Count.ToString());
             res = res.Replace(TextDecoder.am("ewBQAEEARwBFAH0A"), (index + 1).ToString());
@@ -339,22 +332,22 @@ namespace PageNumbering
 			Dictionary.Append(TextDecoder.am("DQA="));
 		}
 
-        private int ReadNumber(byte[] b, ref int c)
+        private int ReadNumber(byte[] bytes, ref int start)
         {
-            int d = 0;
-            int v = 0;
-            if (b[c + d] < '0' || b[c + d] > '9')
+            int length = 0;
+            int value = 0;
+            if (bytes[start + length] < '0' || bytes[start + length] > '9')
                 return -1;
             while (true)
             {
-                if (b[c + d] < '0' || b[c + d] > '9')
+                if (bytes[start + length] < '0' || bytes[start + length] > '9')
                     break;
-                v *= 10;
-                v += b[c + d] - '0';
-                d++;
+                value *= 10;
+                value += bytes[start + length] - '0';
+                length++;
             }
-            c = c + d - 1;
-            return v;
+            start = start + length - 1;
+            return value;
         }
 
         private bool IsDelimiter(byte b)
@@ -376,59 +369,55 @@ namespace PageNumbering
             }
         }
 
-        private float GetCharWidth(byte b, string font_name,
+        private float GetCharWidth(byte character, string font_name,
             SautinSoft.PdfVision.CPageNumbers pn)
         {
-            int b_width = 760;
+            int width = 760;
 
-            GlyphWidths fat =
+            GlyphWidths widths =
                 new GlyphWidths();
             if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.KFGJkVgvq((char)b);
+                width = widths.KFGJkVgvq((char)character);
             else if (font_name.IndexOf(TextDecoder.am("QwBvAHUAcgBpAGUAcgAtAEIAbwBsAGQA")) != -1)
-                b_width = fat.fg((char)b);
+                width = widths.fg((char)character);
             else if (font_name.IndexOf(TextDecoder.am("QwBvAHUAcgBpAGUAcgAtAE8AYgBsAGkAcQB1AGUA")) != -1)
-                b_width = fat.fh((char)b);
+                width = widths.fh((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.ff((char)b);
+                width = widths.ff((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.MT2r01Kll((char)b);
+                width = widths.MT2r01Kll((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.fi((char)b);
+                width = widths.fi((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.ROCpSlkq9((char)b);
+                width = widths.ROCpSlkq9((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.l5gQgOStK((char)b);
+                width = widths.l5gQgOStK((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.Qfd4FgIuq((char)b);
+                width = widths.Qfd4FgIuq((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.N9rE4obhZ((char)b);
+                width = widths.N9rE4obhZ((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.vGxhjreWo((char)b);
+                width = widths.vGxhjreWo((char)character);
             else if (font_name.IndexOf(TextDecoder.am("VABpAG0AZQBzAC0ASQB0AGEAbABpAGMA")) != -1)
-                b_width = fat.fj((char)b);
+                width = widths.fj((char)character);
             else if (font_name.IndexOf(TextDecoder.am("VABpAG0AZQBzAA==")) != -1)
-                b_width = fat.I7F04N8PX((char)b);
+                width = widths.I7F04N8PX((char)character);
             else if (font_name.IndexOf(TextDecoder.am("")) != -1)
-                b_width = fat.PnZxTy2yP((char)b);
+                width = widths.PnZxTy2yP((char)character);
 
-            float ret = 0;
-
-            ret = (float)(b_width * pn.FontSize) / 1000;
-
-            return ret;
+            return (float)(width * pn.FontSize) / 1000;
         }
 
-        private void change_style(XrefTable b,
-            ArrayList c, Nodes.ElementList d, ImageStyleSet e,
-            SautinSoft.PdfVision.CImageStyle f, SautinSoft.PdfVision.CPageStyle g,
+        private void ApplyStyle(XrefTable xref,
+            ArrayList items, Nodes.ElementList fonts, ImageStyleSet styles,
+            SautinSoft.PdfVision.CImageStyle imageStyle, SautinSoft.PdfVision.CPageStyle pageStyle,
             SautinSoft.PdfVision.CPageNumbers pn)
         {
             if (pn.PageNumbersInTop != "" || pn.PageNumbersInBottom != "")
             {
                 TextBuilder temp_buffer = new TextBuilder(20);
                 temp_buffer.Append(pn.FontFace.GetFontFace());
-                d.AddItem(b, 0, temp_buffer);
+                fonts.AddItem(xref, 0, temp_buffer);
                 temp_buffer.Clear();
 
                 pn.SetBottomWidth(10);
@@ -482,12 +471,12 @@ namespace PageNumbering
                         TextBuilder font_buffer = new TextBuilder(20);
 
 						font_buffer.Append(TextDecoder.am("VABpAG0AZQBzAC0AUgBvAG0AYQBuAA=="));
-                        d.AddItem(b, 0, font_buffer);
+                        fonts.AddItem(xref, 0, font_buffer);
                         font_buffer.Clear();
 
                         TextBuilder temp_buffer = new TextBuilder();
 
-                        tds.PendingLinks.Add(new ContentStyleEntry(temp_buffer, 1.0f, 1.0f, 1.0f, 1.0f, 1));
+                        context.PendingLinks.Add(new ContentStyleEntry(temp_buffer, 1.0f, 1.0f, 1.0f, 1.0f, 1));
                     }
                 }
                 catch
@@ -495,55 +484,55 @@ namespace PageNumbering
                     TextBuilder font_buffer = new TextBuilder(20);
 
 					font_buffer.Append(TextDecoder.am("VABpAG0AZQBzAC0AUgBvAG0AYQBuAA=="));
-                    d.AddItem(b, 0, font_buffer);
+                    fonts.AddItem(xref, 0, font_buffer);
                     font_buffer.Clear();
 
                     TextBuilder temp_buffer = new TextBuilder();
 
-                    tds.PendingLinks.Add(new ContentStyleEntry(temp_buffer, 1.0f, 1.0f, 1.0f, 1.0f, 1));
+                    context.PendingLinks.Add(new ContentStyleEntry(temp_buffer, 1.0f, 1.0f, 1.0f, 1.0f, 1));
                 }
             }
 
-            if (g.PageMarginLeft.ValuePx > 0)
-                global_state.MarginLeft = g.PageMarginLeft.ValuePx;
-            if (g.PageMarginRight.ValuePx > 0)
-                global_state.MarginRight = g.PageMarginRight.ValuePx;
-            if (g.PageMarginTop.ValuePx > 0)
-                global_state.MarginTop = g.PageMarginTop.ValuePx;
-            if (g.PageMarginBottom.ValuePx > 0)
-                global_state.MarginBottom = g.PageMarginBottom.ValuePx;
+            if (pageStyle.PageMarginLeft.ValuePx > 0)
+                layout.MarginLeft = pageStyle.PageMarginLeft.ValuePx;
+            if (pageStyle.PageMarginRight.ValuePx > 0)
+                layout.MarginRight = pageStyle.PageMarginRight.ValuePx;
+            if (pageStyle.PageMarginTop.ValuePx > 0)
+                layout.MarginTop = pageStyle.PageMarginTop.ValuePx;
+            if (pageStyle.PageMarginBottom.ValuePx > 0)
+                layout.MarginBottom = pageStyle.PageMarginBottom.ValuePx;
 
-            if (g.PageSize.Height() != -1)
-                global_state.PageHeight = g.PageSize.Height();
-            if (g.PageSize.Width() != -1)
-                global_state.PageWidth = g.PageSize.Width();
-            if (g.PageOrientation.Value() != 0)
+            if (pageStyle.PageSize.Height() != -1)
+                layout.PageHeight = pageStyle.PageSize.Height();
+            if (pageStyle.PageSize.Width() != -1)
+                layout.PageWidth = pageStyle.PageSize.Width();
+            if (pageStyle.PageOrientation.Value() != 0)
             {
-                if (g.PageOrientation.Value() != -1)
-                    if (global_state.PageWidth > global_state.PageHeight)
+                if (pageStyle.PageOrientation.Value() != -1)
+                    if (layout.PageWidth > layout.PageHeight)
                     {
-                        float t = global_state.PageWidth;
-                        global_state.PageWidth = global_state.PageHeight;
-                        global_state.PageHeight = t;
+                        float t = layout.PageWidth;
+                        layout.PageWidth = layout.PageHeight;
+                        layout.PageHeight = t;
                     }
-                if (g.PageOrientation.Value() != 1)
-                    if (global_state.PageWidth < global_state.PageHeight)
+                if (pageStyle.PageOrientation.Value() != 1)
+                    if (layout.PageWidth < layout.PageHeight)
                     {
-                        float t = global_state.PageWidth;
-                        global_state.PageWidth = global_state.PageHeight;
-                        global_state.PageHeight = t;
+                        float t = layout.PageWidth;
+                        layout.PageWidth = layout.PageHeight;
+                        layout.PageHeight = t;
                     }
             }
             
-            global_state.ContentWidth = global_state.PageWidth
-                            - global_state.MarginRight
-                            - global_state.MarginLeft;
-            global_state.ContentHeight = global_state.PageHeight
-                            - global_state.MarginTop
-                            - global_state.MarginBottom;
-            global_state.ContentLeft = global_state.MarginLeft;
-            global_state.ContentTop = global_state.PageHeight
-                                    - global_state.MarginTop;
+            layout.ContentWidth = layout.PageWidth
+                            - layout.MarginRight
+                            - layout.MarginLeft;
+            layout.ContentHeight = layout.PageHeight
+                            - layout.MarginTop
+                            - layout.MarginBottom;
+            layout.ContentLeft = layout.MarginLeft;
+            layout.ContentTop = layout.PageHeight
+                                    - layout.MarginTop;
         }
 		
     }
