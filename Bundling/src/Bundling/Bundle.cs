@@ -1,11 +1,12 @@
 using System;
+using System.Collections;
 namespace Bundling
 {
 	internal class Bundle
 	{
 		public Bundle(string name)
 		{
-			this.Entries = new global::System.Collections.ArrayList();
+			this.Entries = new ArrayList();
 			this.Name = name;
 		}
 
@@ -14,17 +15,16 @@ namespace Bundling
 			// The sum is a long, so a total beyond int.MaxValue stays right. An empty
 			// bundle gives 0.
 			long num = 0;
-			global::System.Collections.IEnumerator enumerator = this.Entries.GetEnumerator();
+			IEnumerator enumerator = this.Entries.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
 					// Every item in Entries must be an Entry, or the cast throws
 					// InvalidCastException.
-					global::Entry entry = (global::Entry)enumerator.Current;
+					Entry entry = (Entry)enumerator.Current;
 					byte[] data = entry.GetData();
-					bool flag = data == null;
-					if (flag)
+					if (data == null)
 					{
 						num += entry.Size;
 					}
@@ -38,9 +38,8 @@ namespace Bundling
 			}
 			finally
 			{
-				global::System.IDisposable disposable = enumerator as global::System.IDisposable;
-				bool flag2 = disposable != null;
-				if (flag2)
+				IDisposable disposable = enumerator as IDisposable;
+				if (disposable != null)
 				{
 					disposable.Dispose();
 				}
@@ -50,6 +49,6 @@ namespace Bundling
 
 		public string Name;
 
-		public global::System.Collections.ArrayList Entries;
+		public ArrayList Entries;
 	}
 }

@@ -3,18 +3,13 @@ namespace Checksums
 {
 	internal sealed class Adler32Checksum : IChecksum
 	{
-		private static readonly uint Modulus;
+		private static readonly uint Modulus = 65521u;
 
 		private uint checksum;
 
 		public Adler32Checksum()
 		{
 			Reset();
-		}
-
-		static Adler32Checksum()
-		{
-			Modulus = 65521u;
 		}
 
 		public void Reset()

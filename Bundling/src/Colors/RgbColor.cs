@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 namespace Colors
 {
 	internal class RgbColor
@@ -16,11 +15,11 @@ namespace Colors
 			Blue = 0;
 		}
 
-		public RgbColor(int cr, int cg, int cb)
+		public RgbColor(int red, int green, int blue)
 		{
-			Red = cr;
-			Green = cg;
-			Blue = cb;
+			Red = red;
+			Green = green;
+			Blue = blue;
 		}
 	}
 }

@@ -25,14 +25,14 @@ namespace HtmlRendering
 
 		internal CImageStyle imageStyle;
 
-		public HtmlImageRenderer(string html, string url, int width, int height, CImageStyle cIs)
+		public HtmlImageRenderer(string html, string url, int width, int height, CImageStyle imageStyle)
 		{
 			pageHeight = height;
 			pageWidth = width;
 			sourceUrl = url;
 			sourceHtml = html;
 			browser = new WebBrowser();
-			imageStyle = cIs;
+			this.imageStyle = imageStyle;
 			RenderedImage = null;
 			IsRendered = false;
 			AutoWidth = true;
@@ -84,17 +84,15 @@ namespace HtmlRendering
 			Bitmap bitmap = new Bitmap(pageWidth, pageHeight);
 			Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
 			webBrowser.DrawToBitmap(bitmap, rectangle);
-			Image image = bitmap;
-			RenderedImage = new Bitmap(imageWidth, imageHeight, image.PixelFormat);
+			RenderedImage = new Bitmap(imageWidth, imageHeight, bitmap.PixelFormat);
 			Graphics graphics = Graphics.FromImage(RenderedImage);
 			graphics.CompositingQuality = CompositingQuality.HighSpeed;
 			graphics.SmoothingMode = SmoothingMode.HighSpeed;
 			graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
 			Rectangle targetRectangle = new Rectangle(0, 0, imageWidth, imageHeight);
-			graphics.DrawImage(image, targetRectangle);
+			graphics.DrawImage(bitmap, targetRectangle);
 			graphics.Dispose();
-			image.Dispose();
-			image = null;
+			bitmap.Dispose();
 			IsRendered = true;
 		}
 
@@ -125,17 +123,15 @@ namespace HtmlRendering
 			Bitmap bitmap = new Bitmap(pageWidth, pageHeight);
 			Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
 			webBrowser.DrawToBitmap(bitmap, rectangle);
-			Image image = bitmap;
-			RenderedImage = new Bitmap(imageWidth, imageHeight, image.PixelFormat);
+			RenderedImage = new Bitmap(imageWidth, imageHeight, bitmap.PixelFormat);
 			Graphics graphics = Graphics.FromImage(RenderedImage);
 			graphics.CompositingQuality = CompositingQuality.HighSpeed;
 			graphics.SmoothingMode = SmoothingMode.HighSpeed;
 			graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
 			Rectangle targetRectangle = new Rectangle(0, 0, imageWidth, imageHeight);
-			graphics.DrawImage(image, targetRectangle);
+			graphics.DrawImage(bitmap, targetRectangle);
 			graphics.Dispose();
-			image.Dispose();
-			image = null;
+			bitmap.Dispose();
 			IsRendered = true;
 		}
 
@@ -204,8 +200,8 @@ namespace HtmlRendering
 					{
 						continue;
 					}
-					scriptElapsed = (float)((double)sinceLoaded.Minutes * 60.0 + (double)sinceLoaded.Seconds + (double)((float)sinceLoaded.Milliseconds / 1000f));
-					if (!((double)scriptElapsed > scriptTimeOut))
+					scriptElapsed = (float)(sinceLoaded.Minutes * 60.0 + sinceLoaded.Seconds + sinceLoaded.Milliseconds / 1000f);
+					if (!(scriptElapsed > scriptTimeOut))
 					{
 						continue;
 					}
@@ -236,8 +232,8 @@ namespace HtmlRendering
 				{
 					continue;
 				}
-				scriptElapsed = (float)((double)sinceLoaded.Minutes * 60.0 + (double)sinceLoaded.Seconds + (double)((float)sinceLoaded.Milliseconds / 1000f));
-				if (!((double)scriptElapsed > scriptTimeOut))
+				scriptElapsed = (float)(sinceLoaded.Minutes * 60.0 + sinceLoaded.Seconds + sinceLoaded.Milliseconds / 1000f);
+				if (!(scriptElapsed > scriptTimeOut))
 				{
 					continue;
 				}
@@ -265,26 +261,21 @@ namespace HtmlRendering
 				bitmap = new Bitmap(pageWidth, pageHeight);
 				Rectangle rectangle = new Rectangle(0, 0, pageWidth, pageHeight);
 				browser.DrawToBitmap(bitmap, rectangle);
-				Image image = bitmap;
-				Image scaledImage = new Bitmap(targetWidth, fallbackHeight, image.PixelFormat);
+				Bitmap scaledImage = new Bitmap(targetWidth, fallbackHeight, bitmap.PixelFormat);
 				Graphics graphics = Graphics.FromImage(scaledImage);
 				graphics.CompositingQuality = CompositingQuality.HighSpeed;
 				graphics.SmoothingMode = SmoothingMode.HighSpeed;
 				graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
 				Rectangle targetRectangle = new Rectangle(0, 0, targetWidth, fallbackHeight);
-				graphics.DrawImage(image, targetRectangle);
+				graphics.DrawImage(bitmap, targetRectangle);
 				graphics.Dispose();
 				try
 				{
-					return (Bitmap)scaledImage;
-				}
-				catch (Exception)
-				{
+					return scaledImage;
 				}
 				finally
 				{
-					image.Dispose();
-					image = null;
+					bitmap.Dispose();
 					browser.Dispose();
 					browser = null;
 				}

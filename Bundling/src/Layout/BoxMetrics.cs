@@ -20,21 +20,21 @@ namespace Layout
 		{
 			Index = (Position = 0);
 			Left = 0f;
-			Left = 0f;
-			Bottom = 0f;
+			Right = 0f;
+			Top = 0f;
 			Bottom = 0f;
 			Shadow = 10000;
 		}
 
-		public BoxMetrics(int index, int shad, float bx, float ex, float by, float ey, int posCl)
+		public BoxMetrics(int index, int shadow, float left, float right, float top, float bottom, int position)
 		{
 			Index = index;
-			Left = bx;
-			Right = ex;
-			Top = by;
-			Bottom = ey;
-			Position = posCl;
-			Shadow = shad;
+			Left = left;
+			Right = right;
+			Top = top;
+			Bottom = bottom;
+			Position = position;
+			Shadow = shadow;
 		}
 	}
 }
