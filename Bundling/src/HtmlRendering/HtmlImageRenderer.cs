@@ -96,7 +96,7 @@ namespace HtmlRendering
 			IsRendered = true;
 		}
 
-		private void CaptureDocument(ref WebBrowser webBrowser)
+		private void CaptureDocument(WebBrowser webBrowser)
 		{
 			int imageHeight = pageHeight;
 			int imageWidth = pageWidth;
@@ -160,7 +160,7 @@ namespace HtmlRendering
 				}
 				if (documentWritten && (browser.ReadyState == WebBrowserReadyState.Interactive || browser.ReadyState == WebBrowserReadyState.Complete))
 				{
-					CaptureDocument(ref browser);
+					CaptureDocument(browser);
 				}
 				if (IsRendered)
 				{
